@@ -1,0 +1,40 @@
+using System;
+
+namespace Environment
+{
+    public class Material
+    {
+        private float _heat;
+        private float _newHeat;
+
+        /// <summary>
+        /// Heat has no limit of its own. It is only bounded through values copied from NewHeat.
+        /// </summary>
+        public float Heat
+        {
+            get { return _heat; }
+            set { _heat = value; }
+        }
+        public float NewHeat
+        {
+            get { return _newHeat; }
+            set
+            {
+                // Values outside -100 to 100 are ignored without error, and the previous NewHeat
+                // stays in place.
+                if (value <= 100 && value >= -100)
+                {
+                    _newHeat = value;
+                }
+            }
+        }
+
+        public Material(float heat)
+        {
+            _heat = heat;
+            _newHeat = heat;
+        }
+
+
+    }
+}

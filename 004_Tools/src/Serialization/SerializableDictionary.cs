@@ -1,0 +1,103 @@
+namespace Tools.Serialization {
+	using System;
+	using System.Xml;
+	using System.Xml.Schema;
+	using System.Xml.Serialization;
+	using System.Collections.Generic;
+	using Tools.Conversion;
+	using System.Windows.Forms;
+	using System.Diagnostics;
+
+	[Serializable()]	
+	public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>, IXmlSerializable {
+		public TValue this[int index] {
+			// The getter and setter call themselves, so any use recurses until the stack
+			// overflows.
+			get { return this[index]; }
+			set { this[index] = value; }
+		}
+
+		public XmlSchema GetSchema() { return (null); }
+
+		public void ReadXml(XmlReader reader) {
+			try {
+				XmlSerializer key = new XmlSerializer(typeof(TKey));
+				
+				bool isEmpty = reader.IsEmptyElement;
+				// An empty element means no entries; the reader is not advanced past it.
+				if (isEmpty) { return; }
+				reader.ReadToFollowing("Element");
+				
+				do {
+					string typeName = reader.GetAttribute("ValueType");
+					Type tt = Type.GetType(typeName);
+					// Only a value type that resolves and is assignable to TValue is built.
+					if (tt == null || !typeof(TValue).IsAssignableFrom(tt)) {
+						throw new XmlException("Unexpected value type: " + typeName);
+					}
+					
+					reader.ReadStartElement("Element");
+					reader.ReadStartElement("Key");
+					TKey tkKey = (TKey)key.Deserialize(reader);
+					reader.ReadEndElement();
+					
+					reader.ReadStartElement("Value");
+					XmlSerializer value = new XmlSerializer(tt);
+					TValue tvValue = (TValue)value.Deserialize(reader);
+					reader.ReadEndElement();
+				
+					reader.ReadEndElement();
+					
+					
+					this.Add(tkKey, tvValue);
+				} while (reader.ReadToNextSibling("Element") && reader.NodeType != XmlNodeType.EndElement);
+			}
+			catch (Exception e) {
+				// Any error, including a rejected type, is shown in a message box and not
+				// rethrown, leaving the entries read so far in the dictionary.
+				MessageBox.Show(e.Message);
+			}
+		}
+
+		//	tools function
+		//	print attributes
+		public void check_attributes(XmlReader reader) {
+			for  (int i = 0; i < reader.AttributeCount; i++) {
+				reader.MoveToAttribute(i);
+				Trace.WriteLine("Nam: " + reader.Name + ", Value: " + reader.Value);
+			}
+		}
+		
+		//	write the XML document
+		public void WriteXml(XmlWriter writer) {
+			XmlSerializerNamespaces ns = new XmlSerializerNamespaces();
+			// The empty prefix mapping stops default xsi and xsd namespace declarations on each
+			// value.
+			ns.Add("", "");
+			
+			XmlSerializer key = new XmlSerializer(typeof(TKey));
+							
+			foreach (TKey k in this.Keys) {
+				Type valueType = typeof(TKey);
+				TValue v = this[k];
+				Type attrType = v.GetType();
+				XmlSerializer value = new XmlSerializer(attrType);
+				writer.WriteStartElement("Element");
+				
+				// Only the key type's short name is written; ReadXml never reads it.
+				writer.WriteAttributeString("KeyType", valueType.Name);
+				writer.WriteAttributeString("ValueType", attrType.AssemblyQualifiedName);
+			
+				writer.WriteStartElement("Key");
+				key.Serialize(writer, k);
+				writer.WriteEndElement();
+	
+				writer.WriteStartElement("Value");
+				value.Serialize(writer, v, ns);
+				writer.WriteEndElement();
+				
+				writer.WriteEndElement();
+			}
+		}
+	}
+}
