@@ -8,12 +8,13 @@ namespace Environment
         private float _newHeat;
 
         /// <summary>
-        /// Heat has no limit of its own. It is only bounded through values copied from NewHeat.
+        /// Heat has no limit of its own. Setting it also sets NewHeat, so the next commit keeps
+        /// it, bounded through the -100 to 100 range of NewHeat.
         /// </summary>
         public float Heat
         {
             get { return _heat; }
-            set { _heat = value; }
+            set { _heat = value; NewHeat = value; }
         }
         public float NewHeat
         {

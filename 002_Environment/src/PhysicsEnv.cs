@@ -9,7 +9,8 @@ namespace Environment
     public class PhysicsEnv : Grid<PhysicsCell>
     {
         /// <summary>
-        /// Draws a random number for each cell but changes no cell.
+        /// Each cell has a one-in-three chance of a random heat from -100 to 100. Other cells keep
+        /// their heat.
         /// </summary>
         public void randomize()
         {
@@ -23,7 +24,7 @@ namespace Environment
 
                     if (state == 0)
                     {
-
+                        this[i, j].Material.Heat = random.Next(-100, 101);
                     }
                 }
             }

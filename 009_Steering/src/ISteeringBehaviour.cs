@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Tools.Logging;
 using Maths.Vectors;
 
 namespace Steering

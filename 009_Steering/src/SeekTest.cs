@@ -1,5 +1,4 @@
 using Maths.Vectors;
-using Tools.Logging;
 using Physics;
 using Transform;
 

@@ -1,5 +1,4 @@
 using Steering.Effects;
-using Tools.Logging;
 
 namespace Steering
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Maths.Vectors;
-using Tools.Logging;
 using Steering.Behaviours;
 
 namespace Steering

@@ -5,15 +5,12 @@ using System.Text;
 using System.Windows.Forms;
 using Maths.Vectors;
 using Physics;
-using Physics.Constants;
 using Tools;
-using ResourceSystem.Utilities;
 using Base;
 using Transform;
 using Physics.Effects;
 using Steering;
 using Steering.Behaviours;
-using Steering.Goals;
 using Maths.Sizes;
 using ResourceSystem;
 using System.Xml;
@@ -142,19 +139,19 @@ namespace TestForms
 
             // The strings added here must match the effect names registered with the physics
             // system's EffectsManager.
-            _physics.Effects += "Gravity";
-            _physics.Effects += "Buoyancy";
+            _physics.add_effect("Gravity");
+            _physics.add_effect("Buoyancy");
             _physics.Mass = 1;
 
             SteeringComponent _steering = new SteeringComponent(1);
 
             LifeComponent _life = new LifeComponent();
-            _life.Attributes+=new Health(100,0,100);
-            _life.Attributes+=new Age(0, 0, 100, 1);
+            _life.add_attribute(new Health(100, 0, 100, 0, null));
+            _life.add_attribute(new Age(0, 0, 100, 1, null));
 
             Nutrient _nutri = new Nutrient(0,0,100,5,5,25,75);
-            _life.Needs+=_nutri;
-            _life.Needs+=new Lust(0,0,100,0.2f,0.9f,50,85);
+            _life.add_need(_nutri);
+            _life.add_need(new Lust(0,0,100,0.2f,0.9f,50,85));
 
             Entity _e = new Entity();
             _e.Components.Add("Transform", _transform);
@@ -171,8 +168,8 @@ namespace TestForms
             TransformComponent _transform = new TransformComponent(id, initialPosition);
             PhysicsComponent _physics = new PhysicsComponent(id, size, size, size, density);
 
-            _physics.Effects += "Gravity";
-            _physics.Effects += "Buoyancy";
+            _physics.add_effect("Gravity");
+            _physics.add_effect("Buoyancy");
             _physics.MaxSpeed = maxSpeed;
 
             SteeringComponent _steering = new SteeringComponent(agility);

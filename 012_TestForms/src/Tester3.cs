@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Maths.Vectors;
 using Physics;
-using Physics.Constants;
 using Tools;
 using Environment;
 using Environment.CellTypes;

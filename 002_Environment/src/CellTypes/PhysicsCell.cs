@@ -68,7 +68,7 @@ namespace Environment.CellTypes
         }
 
         /// <summary>
-        /// These helpers change Heat directly, bypassing NewHeat and its -100 to 100 range.
+        /// These helpers change Heat, and through it NewHeat within its -100 to 100 range.
         /// </summary>
         public void increase_heat(float value)
         {

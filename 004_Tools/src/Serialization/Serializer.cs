@@ -6,7 +6,7 @@ using System.Xml.Serialization;
 using System.Collections;
 using System.Collections.Generic;
 using Maths.Vectors;
-using Maths.Matrix;
+using Maths.Matrices;
 
 
 // Implements a serializer that write to the xml format the object properties using reflection.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Tools.Logging;
 using Maths.Vectors;
 
 namespace Steering.Behaviours

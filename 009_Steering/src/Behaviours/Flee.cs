@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Maths.Vectors;
-using Tools.Logging;
 
 namespace Steering.Behaviours
 {

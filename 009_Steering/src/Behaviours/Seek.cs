@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using Maths.Vectors;
-using Tools.Logging;
 
 namespace Steering.Behaviours
 {

@@ -1,4 +1,3 @@
-using Tools.Logging;
 using Maths.Vectors;
 
 namespace Steering.Effectors

@@ -1,4 +1,3 @@
-using Tools.Logging;
 
 namespace Steering.Effects
 {
