@@ -50,7 +50,7 @@ namespace Tests
                 grid.update();
                 grid.update();
 
-                Assert.True(grid[40, 40].Material.Heat > 10);
+                Assert.True(grid[40, 40].Material.Heat > grid[30, 30].Material.Heat + 5);
                 Assert.True(grid[40, 41].Material.Heat > grid[30, 30].Material.Heat + 5);
                 Assert.True(grid[50, 20].Material.Heat < -50);
             }

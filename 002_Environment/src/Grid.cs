@@ -74,9 +74,9 @@ namespace Environment
 
                             if (heightCenterCheck >= 0 && heightCenterCheck < Height && widthCenterCheck >= 0 && widthCenterCheck < Width)
                             {
-                                // Inside the grid, only the four orthogonal offsets are linked.
-                                // The cell itself and diagonal offsets are skipped.
-                                if (!(k == l && l == 0 && k == 0) && !(k != 0 && l != 0))
+                                // Inside the grid, every offset is linked, diagonals included.
+                                // Only the cell itself is skipped.
+                                if (!(k == l && l == 0 && k == 0))
                                 _cells[i][j].Add_Neighbour(_cells[(i + l)][(j + k)]);
 
                                 continue;

@@ -34,12 +34,16 @@ namespace GameOfLife
                 }
             }
 
-            // Each cell in the list is linked to the cell before and after it; the first and last
-            // cells get no neighbours.
-            for ( int i = 1; i < (size * size) - 1; i++ ) 
+            // Each cell is linked to the (up to eight) cells around it in the grid; the edges do
+            // not wrap.
+            for ( int i = 0; i < (size * size); i++ ) 
             {
-                _cells[i].NeighBours.Add( _cells[i + 1] );
-                _cells[i].NeighBours.Add( _cells[i - 1] );
+                for ( int y = i / size - 1; y <= i / size + 1; y++ ) {
+                    for ( int x = i % size - 1; x <= i % size + 1; x++ ) {
+                        if ( y >= 0 && y < size && x >= 0 && x < size && y * size + x != i )
+                            _cells[i].NeighBours.Add( _cells[y * size + x] );
+                    }
+                }
             }
         }
 

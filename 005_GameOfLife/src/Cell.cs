@@ -59,10 +59,6 @@ namespace GameOfLife
 						  An++;
 				}
 
-				// The cell counts itself, so a living cell with two living neighbours gives An = 3
-				// and stays alive.
-				if ( Data == true) An++;
-
 				// The first call only computes the next state into dataDuplicate, and the next
 				// call applies it, so every cell can read its neighbours' current Data before any
 				// cell changes.
