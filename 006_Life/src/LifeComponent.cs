@@ -13,7 +13,11 @@ namespace Life
         private List<INeed> _needs;
         private List<IAttribute> _attributes;
 
+        // XmlSerializer cannot write lists of interfaces, so an entity saved to XML keeps its
+        // LifeComponent without the needs and attributes.
+        [System.Xml.Serialization.XmlIgnore]
         public List<INeed> Needs { get { return _needs; } set { _needs = value; } }
+        [System.Xml.Serialization.XmlIgnore]
         public List<IAttribute> Attributes { get { return _attributes; } set { _attributes = value; } }
 
 

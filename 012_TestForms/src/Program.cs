@@ -9,14 +9,18 @@ namespace TestForms
         /// Point d'entrée principal de l'application.
         /// </summary>
         [STAThread]
-        static void Main()
+        static void Main(string[] args)
         {
             // Visual styles and text rendering defaults must be set before the first window is
             // created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            // Only Tester3 is started; Tester2 is never shown from here.
-            Application.Run(new Tester3());
+            // The form's name may be given as the one argument: "Tester2" opens Tester2, and no
+            // argument opens Tester3.
+            if (args.Length > 0 && args[0] == "Tester2")
+                Application.Run(new Tester2());
+            else
+                Application.Run(new Tester3());
         }
     }
 }

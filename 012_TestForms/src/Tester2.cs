@@ -65,6 +65,7 @@ namespace TestForms
             _mouseFollower = set_MouseFollower(new Vector(), 20, 20);
 
             add_massive(500);
+            add_test(new Vector(0.5, 0.5, 0), 1000, 0.3, 3);
             // Must run after add_massive, because each entity takes the whole list as targets,
             // itself included.
             add_seperationAndCohesion_forAll();
@@ -159,6 +160,7 @@ namespace TestForms
             _e.Components.Add("Life", _life);
             _e.Components.Add("Steering", _steering);
             _entities.Add(_e);
+            _lifeSystem.add_component(_life);
         }
       
         public Entity add_test2(Vector initialPosition, double density, double size, double maxSpeed, string behaviour, double agility)
@@ -334,12 +336,13 @@ namespace TestForms
         {
             base.OnPaint(e);
             Graphics g = e.Graphics;
+            draw_physicsElements2(g);
+            draw_lifeElements(g);
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
-            // Toggles the first need of the first life element, if one exists; the system is given
-            // no elements here.
+            // Toggles the first need of the first life element, the one add_test gives the system.
             if (this._lifeSystem.ElementsToUpdate.Count > 0)
             {
                 LifeComponent life = this._lifeSystem.ElementsToUpdate[0];

@@ -46,9 +46,8 @@ namespace Tools.Serialization {
 		//	précondition: writer est au début d’un noeud donnée
 		public void WriteXml(XmlWriter writer) {
 			Type type = _parameters.GetType();
-			// Type.ToString gives the name without assembly, so Type.GetType on read only finds
-			// types in the calling assembly or mscorlib.
-			writer.WriteAttributeString("Type", type.ToString());
+			// The assembly-qualified name lets Type.GetType on read find types from any part.
+			writer.WriteAttributeString("Type", type.AssemblyQualifiedName);
 			new XmlSerializer(type).Serialize(writer, _parameters);
 		}
 	}

@@ -24,8 +24,8 @@ namespace Tools.Serialization {
 				XmlSerializer key = new XmlSerializer(typeof(TKey));
 				
 				bool isEmpty = reader.IsEmptyElement;
-				// An empty element means no entries; the reader is not advanced past it.
-				if (isEmpty) { return; }
+				// An empty element means no entries; the reader moves past it.
+				if (isEmpty) { reader.Read(); return; }
 				reader.ReadToFollowing("Element");
 				
 				do {
@@ -50,7 +50,8 @@ namespace Tools.Serialization {
 					
 					
 					this.Add(tkKey, tvValue);
-				} while (reader.ReadToNextSibling("Element") && reader.NodeType != XmlNodeType.EndElement);
+				} while (reader.IsStartElement("Element"));
+				reader.ReadEndElement();
 			}
 			catch (Exception e) {
 				// Any error, including a rejected type, is shown in a message box and not
