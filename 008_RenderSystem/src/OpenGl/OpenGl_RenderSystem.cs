@@ -185,11 +185,14 @@ namespace RenderSystem.OpenGl
                 Gl.glBindBufferARB(Gl.GL_ARRAY_BUFFER_ARB, mesh.DataPointer);
 
                 int verticesOffset = mesh.DataBlockOffset;
+                // A Rect face has 4 corners and is drawn as a quad, a Tri face 3 as a triangle.
+                int corners = mesh.GeometricDataType == GeometricDataType.Rect ? 4 : 3;
+                int drawMode = mesh.GeometricDataType == GeometricDataType.Rect ? Gl.GL_QUADS : Gl.GL_TRIANGLES;
                 // The buffer holds non-interleaved blocks: all positions, then all normals, then
-                // all UVs, counted in floats. For 2 faces, positions take 2*3*3 = 18 floats, so
+                // all UVs, counted in floats. For 2 triangles, positions take 2*3*3 = 18 floats, so
                 // normals start 18 floats after DataBlockOffset and UVs 36 after.
-                int normalsOffset = verticesOffset + (mesh.FaceCount) * 3 * 3;
-                int uvcoordOffset = normalsOffset + (mesh.FaceCount) * 3 * 3;
+                int normalsOffset = verticesOffset + (mesh.FaceCount) * corners * 3;
+                int uvcoordOffset = normalsOffset + (mesh.FaceCount) * corners * 3;
 
                 Gl.glEnableClientState(Gl.GL_TEXTURE_COORD_ARRAY);
                 Gl.glEnableClientState(Gl.GL_NORMAL_ARRAY);
@@ -199,8 +202,8 @@ namespace RenderSystem.OpenGl
                 Gl.glTexCoordPointer(2, Gl.GL_FLOAT, 0, new IntPtr(uvcoordOffset * sizeof(float)));                
                 Gl.glNormalPointer(Gl.GL_FLOAT, 0, new IntPtr(normalsOffset * sizeof(float)));
                 Gl.glVertexPointer(3, Gl.GL_FLOAT, 0, new IntPtr(verticesOffset * sizeof(float)));                
-                // Non-indexed draw: three vertices per face, read in order.
-                Gl.glDrawArrays(Gl.GL_TRIANGLES, 0, mesh.FaceCount * 3);
+                // Non-indexed draw: the corners of each face, read in order.
+                Gl.glDrawArrays(drawMode, 0, mesh.FaceCount * corners);
 
                 // Client states are turned off again so later immediate-mode drawing does not read
                 // these arrays.
@@ -224,8 +227,10 @@ namespace RenderSystem.OpenGl
                 Gl.glBindBufferARB(Gl.GL_ARRAY_BUFFER_ARB, mesh.DataPointer);
 
                 int verticesOffset = mesh.DataBlockOffset;
-                int normalsOffset = verticesOffset + (mesh.FaceCount) * 3 * 3;
-                int uvcoordOffset = normalsOffset + (mesh.FaceCount) * 3 * 3;
+                int corners = mesh.GeometricDataType == GeometricDataType.Rect ? 4 : 3;
+                int drawMode = mesh.GeometricDataType == GeometricDataType.Rect ? Gl.GL_QUADS : Gl.GL_TRIANGLES;
+                int normalsOffset = verticesOffset + (mesh.FaceCount) * corners * 3;
+                int uvcoordOffset = normalsOffset + (mesh.FaceCount) * corners * 3;
                
                 
                 Gl.glEnableClientState(Gl.GL_TEXTURE_COORD_ARRAY);
@@ -250,7 +255,7 @@ namespace RenderSystem.OpenGl
                         // spacing between positions is unaffected.
                         Gl.glScaled(size, size, size);
 
-                        Gl.glDrawArrays(Gl.GL_TRIANGLES, 0, mesh.FaceCount * 3);
+                        Gl.glDrawArrays(drawMode, 0, mesh.FaceCount * corners);
 
                     Gl.glPopMatrix();
                 }
@@ -507,9 +512,26 @@ namespace RenderSystem.OpenGl
             Gl.glEnd();
         }
 
+        /// <summary>
+        /// Draws the X, Y and Z axes one unit long from the origin, in red, green and blue.
+        /// </summary>
         public override void draw_axes()
         {
-            throw new Exception("The method or operation is not implemented.");
+            Gl.glBegin(Gl.GL_LINES);
+
+            Gl.glColor3f(1, 0, 0);
+            Gl.glVertex3d(0, 0, 0);
+            Gl.glVertex3d(1, 0, 0);
+
+            Gl.glColor3f(0, 1, 0);
+            Gl.glVertex3d(0, 0, 0);
+            Gl.glVertex3d(0, 1, 0);
+
+            Gl.glColor3f(0, 0, 1);
+            Gl.glVertex3d(0, 0, 0);
+            Gl.glVertex3d(0, 0, 1);
+
+            Gl.glEnd();
         }
 
         public override void draw_lightPositions()

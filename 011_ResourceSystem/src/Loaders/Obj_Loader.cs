@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using ResourceSystem.Resources;
 using Tao.OpenGl;
@@ -49,8 +50,8 @@ namespace ResourceSystem.Loaders
 		}
 
 		/// <summary>
-		/// Parses doubles after turning dots into commas; results depend on the current culture's
-		/// decimal separator.
+		/// Parses doubles as the file writes them, with a dot as the decimal mark, whatever the
+		/// current culture.
 		/// </summary>
 		public List<double> string_ToData(string vertexString){
 			//data that contents the x,y,z,w coord of vertices
@@ -59,10 +60,9 @@ namespace ResourceSystem.Loaders
 			//param inside Split mean that we cut at a " "
 			//we need to prepare an array of string that would contains
 			string spliter=" ";
-			vertexString=vertexString.Replace('.',',');
 			string[] splitedString=vertexString.Split(new string[] { spliter}, StringSplitOptions.None);
 			for (int i=0;i < splitedString.Length;i++) {
-				data.Add((double)Convert.ToDouble(splitedString[i]));
+				data.Add((double)Convert.ToDouble(splitedString[i], CultureInfo.InvariantCulture));
 			}
 			return data;
 		}

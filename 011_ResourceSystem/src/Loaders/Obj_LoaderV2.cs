@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using ResourceSystem.Resources;
 using Tao.OpenGl;
@@ -48,7 +49,7 @@ namespace ResourceSystem.Loaders
 		}
 
 		/// <summary>
-		/// Converts a line of space-separated numbers to floats after swapping dots for commas.
+		/// Converts a line of space-separated numbers to floats, with a dot as the decimal mark.
 		/// </summary>
 		public List<float> string_ToData(string vertexString){
 			//data that contents the x,y,z,w coord of vertices
@@ -57,10 +58,9 @@ namespace ResourceSystem.Loaders
 			//param inside Split mean that we cut at a " "
 			//we need to prepare an array of string that would contains
 			string spliter=" ";
-			vertexString=vertexString.Replace('.',',');
 			string[] splitedString=vertexString.Split(new string[] { spliter}, StringSplitOptions.None);
 			for (int i=0;i < splitedString.Length;i++) {
-				data.Add((float)Convert.ToSingle(splitedString[i]));
+				data.Add((float)Convert.ToSingle(splitedString[i], CultureInfo.InvariantCulture));
 			}
 			return data;
 		}

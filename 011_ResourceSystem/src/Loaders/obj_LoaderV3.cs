@@ -1,13 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using ResourceSystem.Resources;
 using Maths.Vectors;
 namespace ResourceSystem.Loaders
 {
     /// <summary>
-    /// Parses model text into float and int lists; dots become commas before parsing, so results
-    /// depend on the current culture.
+    /// Parses model text into float and int lists; numbers are read with a dot as the decimal
+    /// mark, whatever the current culture.
     /// </summary>
     public class obj_LoaderV3
     {
@@ -23,11 +24,10 @@ namespace ResourceSystem.Loaders
         {
             List<float> data = new List<float>();
             string splitter = " ";
-            dataSource = dataSource.Replace('.', ',');
             string[] splittedString = dataSource.Split(new string[] { splitter }, StringSplitOptions.None);
             for (int i = 0; i < splittedString.Length; i++)
             {
-                data.Add(Convert.ToSingle(splittedString[i]));
+                data.Add(Convert.ToSingle(splittedString[i], CultureInfo.InvariantCulture));
             }
             return data;
         }
@@ -37,11 +37,10 @@ namespace ResourceSystem.Loaders
         public Vector string_ToVector(string dataSource)
         {
             string splitter = " ";
-            dataSource = dataSource.Replace('.', ',');
             string[] splittedString = dataSource.Split(new string[] { splitter }, StringSplitOptions.None);
-            float a = Convert.ToSingle(splittedString[0]);
-            float b = Convert.ToSingle(splittedString[1]);
-            float c = Convert.ToSingle(splittedString[2]);
+            float a = Convert.ToSingle(splittedString[0], CultureInfo.InvariantCulture);
+            float b = Convert.ToSingle(splittedString[1], CultureInfo.InvariantCulture);
+            float c = Convert.ToSingle(splittedString[2], CultureInfo.InvariantCulture);
             Vector data = new Vector(a, b, c);
             return data;
         }

@@ -35,7 +35,7 @@ namespace ResourceSystem.Managers
 			_meshes=new Dictionary<string, Mesh>();
 			_dataBlocks =new List<DataBlock>();
 			if (!Directory.Exists (@"C:\Progra\projets\Artemias\Resources\Meshes")) {
-				_defaultResourcePath = @"Resources\Meshes";
+				_defaultResourcePath = Path.Combine("Resources", "Meshes");
 			} else {
 				_defaultResourcePath=@"C:\Progra\projets\Artemias\Resources\Meshes";
 			}

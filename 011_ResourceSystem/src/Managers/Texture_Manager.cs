@@ -30,7 +30,7 @@ namespace ResourceSystem.Managers
 			// The absolute folder wins when present; otherwise a path relative to the working
 			// directory is used.
 			if (!Directory.Exists (@"C:\Progra\projets\Artemias\Resources\Bitmaps")) {
-				_defaultResourcePath = @"Resources\Bitmaps";
+				_defaultResourcePath = Path.Combine("Resources", "Bitmaps");
 			} else {
 				_defaultResourcePath=@"C:\Progra\projets\Artemias\Resources\Bitmaps";
 			}
