@@ -56,9 +56,9 @@ namespace Physics
         /// <summary>
         /// The casts to int drop the fractional part. Random.Next excludes the upper bound, so the
         /// density is at least the minimum and below the maximum. For example, a max speed of 3
-        /// gives values from 0.0000001 up to 2.99. The built component is not returned or stored.
+        /// gives values from 0.0000001 up to 2.99. The built component is returned.
         /// </summary>
-        public void create_ComponentFromTemplate()
+        public PhysicsComponent create_ComponentFromTemplate()
         {
             PhysicsComponent pComp = new PhysicsComponent();
             Random r = new Random();
@@ -67,6 +67,7 @@ namespace Physics
             pComp.MaxSpeed = ((r.Next(0, (int)(_maxSpeed * 100)) + 0.00001) / 100.0);
 
             pComp.EffectsToApply.AddRange(_effectsToApply);
+            return pComp;
         }
         
     }
