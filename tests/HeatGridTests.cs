@@ -52,7 +52,10 @@ namespace Tests
 
                 Assert.True(grid[40, 40].Material.Heat > grid[30, 30].Material.Heat + 5);
                 Assert.True(grid[40, 41].Material.Heat > grid[30, 30].Material.Heat + 5);
-                Assert.True(grid[50, 20].Material.Heat < -50);
+
+                grid.update();
+                Assert.True(grid[50, 20].Material.Heat > -55);
+                Assert.True(grid[50, 21].Material.Heat < -5);
             }
         }
 

@@ -41,9 +41,9 @@ namespace Environment.CellTypes
             foreach (PhysicsCell neigbour in Neigbours)
             {
                 float f = Material.Heat - neigbour.Material.Heat;
-                // The flow is limited to an eighth of either heat. With own heat 40 and neighbour
-                // heat 8, the raw 32 is clamped to 5.
-                f = clamp(f, -neigbour.Material.Heat / 8, Material.Heat / 8);
+                // The flow is limited to an eighth of the size of either heat. With own heat 40 and
+                // neighbour heat 8, the raw 32 is clamped to 5.
+                f = clamp(f, -Math.Abs(neigbour.Material.Heat) / 8, Math.Abs(Material.Heat) / 8);
                 // Each side shifts by half the flow minus 5.5. With f = 5 this cell gains 3 and
                 // the neighbour loses 3.
                 if (!_isEmiter) Material.NewHeat -= f / 2 - 5.5f;
@@ -54,8 +54,7 @@ namespace Environment.CellTypes
         }
 
         /// <summary>
-        /// The min check runs first, so when min exceeds max (possible with negative heats) the
-        /// result is min.
+        /// Keeps value between min and max.
         /// </summary>
         public float clamp(float value, float min, float max)
         {
