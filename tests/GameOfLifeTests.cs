@@ -78,14 +78,26 @@ namespace Tests
         }
 
         [Fact]
-        public void Gol_rule_agrees_with_TestEnv()
+        public void Gol_and_Rule_agree_with_TestEnv()
         {
             TestEnv env = new TestEnv(1, 1);
             Gol gol = new Gol();
+            Cell cell = new Cell();
+            for (int i = 0; i < 8; i++)
+                cell.NeighBours.Add(new Cell());
             for (int neighbours = 0; neighbours <= 8; neighbours++)
             {
                 Assert.Equal(env.changeState(State.Alive, neighbours) == State.Alive, gol.rule_result(neighbours, ConwayState.Alive) == ConwayState.Alive);
                 Assert.Equal(env.changeState(State.Dead, neighbours) == State.Alive, gol.rule_result(neighbours, ConwayState.Dead) == ConwayState.Alive);
+
+                for (int i = 0; i < 8; i++)
+                    ((Cell)cell.NeighBours[i]).Data = i < neighbours;
+                foreach (State state in new[] { State.Alive, State.Dead })
+                {
+                    cell.Data = state == State.Alive;
+                    new GameOfLife.Rule(cell).update();
+                    Assert.Equal(env.changeState(state, neighbours) == State.Alive, cell.Data);
+                }
             }
         }
     }

@@ -6,6 +6,11 @@ namespace GameOfLife
 	 {
 		 private IDataCell<bool> _Cell;
 		 
+		 public Rule(IDataCell<bool> cell)
+		 {
+			 _Cell = cell;
+		 }
+		 
 		 public void update()
 		 {
 			 int An = 0;
@@ -27,7 +32,7 @@ namespace GameOfLife
 			 }
 			 else
 			 {
-				 _Cell.Data = true;
+				 // Two live neighbours: the cell keeps its state.
 			 }
 
 		 }

@@ -11,10 +11,9 @@ namespace Tools.Serialization {
 	[Serializable()]	
 	public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>, IXmlSerializable {
 		public TValue this[int index] {
-			// The getter and setter call themselves, so any use recurses until the stack
-			// overflows.
-			get { return this[index]; }
-			set { this[index] = value; }
+			// The index counts the entries in the order the dictionary enumerates them.
+			get { return new List<TValue>(Values)[index]; }
+			set { this[new List<TKey>(Keys)[index]] = value; }
 		}
 
 		public XmlSchema GetSchema() { return (null); }
@@ -54,9 +53,10 @@ namespace Tools.Serialization {
 				reader.ReadEndElement();
 			}
 			catch (Exception e) {
-				// Any error, including a rejected type, is shown in a message box and not
-				// rethrown, leaving the entries read so far in the dictionary.
+				// Any error, including a rejected type, is shown in a message box and rethrown,
+				// so the caller does not take the entries read so far for the whole dictionary.
 				MessageBox.Show(e.Message);
+				throw;
 			}
 		}
 
@@ -81,7 +81,8 @@ namespace Tools.Serialization {
 			foreach (TKey k in this.Keys) {
 				Type valueType = typeof(TKey);
 				TValue v = this[k];
-				Type attrType = v.GetType();
+				// A null value is written under TValue, and reads back as null.
+				Type attrType = v == null ? typeof(TValue) : v.GetType();
 				XmlSerializer value = new XmlSerializer(attrType);
 				writer.WriteStartElement("Element");
 				

@@ -35,7 +35,7 @@ namespace Tools.Serialization
             {
                 object value = pi[i].GetValue(ObjectToSerialize, null);
                 XmlElement node = xmldoc.CreateElement(pi[i].Name.ToString());
-                node.InnerText = value.ToString();
+                node.InnerText = Convert.ToString(value);
                 root.AppendChild(node);
 
                 if (pi[i].PropertyType.IsGenericType)
@@ -71,10 +71,11 @@ namespace Tools.Serialization
                 {
                     1
                 };
-                object[] par = new object[1];
+                // Only an indexed property takes index arguments; a plain one takes none.
+                object[] par = new object[pi[i].GetIndexParameters().Length];
                 object value = pi[i].GetValue(ObjectToSerialize, par);
                 XmlElement node = xmldoc.CreateElement(pi[i].Name.ToString());
-                node.InnerText = value.ToString();
+                node.InnerText = Convert.ToString(value);
                 root.AppendChild(node);
 
                 if (pi[i].PropertyType.IsGenericType)
@@ -146,7 +147,7 @@ namespace Tools.Serialization
         /// Adds an element named after the runtime type of Object and writes each public property
         /// into it. A property may carry the attribute, element and array markers together and be
         /// written once for each, and only a property with none of them falls back to a plain
-        /// element. A null property value throws when it is converted with ToString.
+        /// element. A null property value is written as empty text.
         /// </summary>
         public void scan(object Object, XmlElement parentElement)
         {
@@ -163,8 +164,7 @@ namespace Tools.Serialization
                 PropertyInfo _property = propertyInfoCollection[i];
                 object _value = _property.GetValue(Object, null);
                 // This name stays empty unless a marker sets it, and the normal member branch
-                // depends on that. A marker that gives an empty name also falls through to the
-                // normal branch.
+                // depends on that. A marker that gives no name takes the property's name.
                 string elementName = string.Empty;
 
                 //Writes an attribute.
@@ -174,8 +174,8 @@ namespace Tools.Serialization
                     if (customAttributes.Length > 0)
                     {
                         XmlAttributeAttribute xmlAttribute = customAttributes[0] as XmlAttributeAttribute;
-                        elementName = xmlAttribute.AttributeName;
-                        element.SetAttribute(elementName, _value.ToString());
+                        elementName = xmlAttribute.AttributeName != string.Empty ? xmlAttribute.AttributeName : _property.Name;
+                        element.SetAttribute(elementName, Convert.ToString(_value));
                     }
                 }
 
@@ -186,20 +186,20 @@ namespace Tools.Serialization
                     if (customAttributes.Length > 0)
                     {
                         XmlElementAttribute xmlAttribute = customAttributes[0] as XmlElementAttribute;
-                        elementName = xmlAttribute.ElementName;
+                        elementName = xmlAttribute.ElementName != string.Empty ? xmlAttribute.ElementName : _property.Name;
                         XmlElement subElement = _xmlDocument.CreateElement(elementName);
                         element.AppendChild(subElement);                        
                         
                         object subObject = _property.GetValue(Object, BindingFlags.GetProperty, null, null, null);
                         // A value that has public properties is written out recursively. A value
-                        // without them, such as an int, is written as text. Note that a string
-                        // still takes the recursive branch because it has Length.
-                        if (subObject.GetType().GetProperties().Length > 0)
+                        // without them, such as an int, a string, which only has Length, or null, is
+                        // written as text.
+                        if (subObject != null && !(subObject is string) && subObject.GetType().GetProperties().Length > 0)
                         {
                             scan(subObject, subElement);
                         }
                         else {
-                            subElement.InnerText = _value.ToString();
+                            subElement.InnerText = Convert.ToString(_value);
                         }
                     }
                 }
@@ -211,7 +211,7 @@ namespace Tools.Serialization
                     if (customAttributes.Length > 0)
                     {
                         XmlArrayAttribute xmlAttribute = customAttributes[0] as XmlArrayAttribute;
-                        elementName = xmlAttribute.ElementName;
+                        elementName = xmlAttribute.ElementName != string.Empty ? xmlAttribute.ElementName : _property.Name;
                         XmlElement subElement = _xmlDocument.CreateElement(elementName);
                         element.AppendChild(subElement);                        
                         // For now the array element is given fixed placeholder text instead of the
@@ -227,7 +227,7 @@ namespace Tools.Serialization
                     XmlElement subElement = _xmlDocument.CreateElement(elementName);
                     element.AppendChild(subElement);
 
-                    subElement.InnerText = _value.ToString();
+                    subElement.InnerText = Convert.ToString(_value);
                 }
             }
             TypeCode t = Type.GetTypeCode(type);
@@ -289,7 +289,9 @@ namespace Tools.Serialization
                             // key must also be a valid XML element name.
                             XmlElement subSubElement = _xmlDocument.CreateElement((string)key);
                             subElement.AppendChild(subSubElement);
-                            scan5(Dict[keysArray.GetValue(j)], Dict[keysArray.GetValue(j)].GetType(), subSubElement);
+                            // A null value leaves its key's element empty.
+                            if (Dict[key] != null)
+                                scan5(Dict[keysArray.GetValue(j)], Dict[keysArray.GetValue(j)].GetType(), subSubElement);
                         }
                     }
                 }
@@ -314,8 +316,8 @@ namespace Tools.Serialization
         /// <summary>
         /// Expects the object to have a "Components" property that implements IDictionary with
         /// string keys. Each key becomes an element, with one child holding ToString for each
-        /// public property of the component. If that property is missing, it is not an IDictionary,
-        /// or a component property value is null, this throws.
+        /// public property of the component, empty for null. If that property is missing or it is
+        /// not an IDictionary, this throws.
         /// </summary>
         public void Serialize_working(object objectToserialize,string destination){
             XmlDocument xmlDoc = new System.Xml.XmlDocument();
@@ -338,7 +340,7 @@ namespace Tools.Serialization
                 {
                     object propertyValue = componentPropertyCollection[j].GetValue(dictionary[keyCollection[i]],null);
                     XmlElement xmlSubElement = xmlDoc.CreateElement(componentPropertyCollection[j].Name);
-                    xmlSubElement.InnerText = propertyValue.ToString();
+                    xmlSubElement.InnerText = Convert.ToString(propertyValue);
                     xmlElement.AppendChild(xmlSubElement);
                 
                 }

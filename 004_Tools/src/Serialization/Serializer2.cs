@@ -49,10 +49,14 @@ namespace Tools.Serialization {
 			if (list != null) {
 				foreach (KeyValuePair<string, object> i in list) {
 					XmlElement xmlNode = xmldoc.CreateElement(i.Key);
-					// Null values throw here through GetType; nested values that are not a
-					// string-keyed dictionary, such as lists, produce an empty element.
-					if (Type.GetTypeCode(i.Value.GetType()) != TypeCode.Object) {
+					// A null value gives an empty element; a list writes each of its items.
+					if (i.Value != null && Type.GetTypeCode(i.Value.GetType()) != TypeCode.Object) {
 						xmlNode.InnerText = i.Value.ToString();
+					}
+					else if (i.Value is IList<object>) {
+						foreach (object item in i.Value as IList<object>) {
+							convertToXml(item as IDictionary<string, object>, xmlNode);
+						}
 					}
 					else {
 						convertToXml(i.Value as IDictionary<string, object>, xmlNode);
@@ -95,11 +99,11 @@ namespace Tools.Serialization {
 			if (obj is IDictionary) {
 				Trace.WriteLine("dictionary -> " + name);
 				IDictionary<string, object> list = new Dictionary<string, object>();
-				// Each item is a KeyValuePair, so scan reads its Key and Value properties, and
-				// ToString of the pair becomes the entry name.
-				foreach (object item in obj as ICollection) {
+				// Each item is a DictionaryEntry, so scan reads its Key and Value properties, and
+				// the key's text, which must be a valid XML name, becomes the entry name.
+				foreach (DictionaryEntry item in obj as IDictionary) {
 					Trace.WriteLine("dictionary Item-> " + item);
-					list.Add(item.ToString(), scan(item));
+					list.Add(item.Key.ToString(), scan(item));
 				}
 				return (list);
 			}
@@ -115,15 +119,15 @@ namespace Tools.Serialization {
 				}					
 				
 				
-				// Without an XmlArrayItem name the items are stored bare; with one, each is
-				// wrapped in a one-entry dictionary under that name.
+				// Each item is wrapped in a one-entry dictionary, under the XmlArrayItem name or,
+				// without one, under the item's type name.
 				if (string.IsNullOrEmpty(ss)) {
 					foreach (object item in obj as ICollection) {
 						if (Type.GetTypeCode(item.GetType()) != TypeCode.Object) {
-							list.Add(item);
+							list.Add(new Dictionary<string, object> { { item.GetType().Name, item } });
 						}
 						else {
-							list.Add(scan(item));
+							list.Add(new Dictionary<string, object> { { item.GetType().Name, scan(item) } });
 						}
 					}
 				}
@@ -152,21 +156,21 @@ namespace Tools.Serialization {
 				object[] customAttributes = property.GetCustomAttributes(typeof(XmlAttributeAttribute), true);
 				if (customAttributes.Length > 0) {
 					XmlAttributeAttribute att = customAttributes[0] as XmlAttributeAttribute;
-					xml_elementName = att.AttributeName;
+					xml_elementName = att.AttributeName != string.Empty ? att.AttributeName : property.Name;
 				}											
 			}
 			if (property.IsDefined(typeof(XmlElementAttribute), true)) {
 				object[] customAttributes = property.GetCustomAttributes(typeof(XmlElementAttribute), true);
 				if (customAttributes.Length > 0) {
 					XmlElementAttribute att = customAttributes[0] as XmlElementAttribute;
-					xml_elementName = att.ElementName;
+					xml_elementName = att.ElementName != string.Empty ? att.ElementName : property.Name;
 				}											
 			}			
 			if (property.IsDefined(typeof(XmlArrayAttribute), true)) {
 				object[] customAttributes = property.GetCustomAttributes(typeof(XmlArrayAttribute), true);
 				if (customAttributes.Length > 0) {
 					XmlArrayAttribute att = customAttributes[0] as XmlArrayAttribute;
-					xml_elementName = att.ElementName;
+					xml_elementName = att.ElementName != string.Empty ? att.ElementName : property.Name;
 				}											
 			}			
 			if (property.GetCustomAttributes(true).Length == 0) {

@@ -37,7 +37,7 @@ namespace Tools.Serialization {
 				MethodInfo methodInfo = property.GetGetMethod();
 				if (methodInfo != null && methodInfo.GetParameters().Length <= 0){
 					object v = methodInfo.Invoke(o, null);
-					property.SetValue(v, " ", null);
+					property.SetValue(o, " ", null);
 				}
 			}
 		}
@@ -83,8 +83,8 @@ namespace Tools.Serialization {
 		}
 		
 		/// <summary>
-		/// Attributes are applied first, then each child node by name; a node with empty inner text
-		/// is treated as a nested object and read recursively.
+		/// Attributes are applied first, then each child node by name; a node with child elements or
+		/// empty inner text is treated as a nested object and read recursively.
 		/// </summary>
 		public object dscan2(object obj, XmlNode rootNode) {
 			obj = compareobjAttribToNodeAttrib(obj, rootNode);
@@ -96,7 +96,7 @@ namespace Tools.Serialization {
 				object node = enumer.Current;
 				Trace.WriteLine(node);
 				XmlNode xmlnode = node as XmlNode;
-				if (xmlnode.InnerText == string.Empty) {
+				if (xmlnode.InnerText == string.Empty || xmlnode.FirstChild is XmlElement) {
 					if (list.ContainsKey(xmlnode.Name)) {
 						MethodInfo methodInfo = list[xmlnode.Name].GetGetMethod();
 						if (methodInfo != null && methodInfo.GetParameters().Length <= 0) {
@@ -207,6 +207,8 @@ namespace Tools.Serialization {
 					if (methodInfo != null && methodInfo.GetParameters().Length <= 0) {
 						object source = methodInfo.Invoke(obj, null);
 						object value = get_value(source, property);
+						// A null value is left out, so reading keeps the object's own default.
+						if (source == null) { continue; }
 
 						if (property.IsDefined(typeof(XmlAttributeAttribute), true)) {
 							// A property marked with both XmlAttribute and XmlElement is written
@@ -239,6 +241,8 @@ namespace Tools.Serialization {
 					if (methodInfo != null && methodInfo.GetParameters().Length <= 0) {
 						object source = methodInfo.Invoke(obj, null);
 						object value = get_value(source, property);
+						// A null value is left out, so reading keeps the object's own default.
+						if (source == null) { continue; }
 						
 						if (property.IsDefined(typeof(XmlAttributeAttribute), true)) {
 							parent.SetAttribute(name, value.ToString());
@@ -247,8 +251,6 @@ namespace Tools.Serialization {
 						if (property.IsDefined(typeof(XmlElementAttribute), true)) {
 							XmlElement xmlElement = _xmlDocument.CreateElement(name);
 							parent.AppendChild(xmlElement);
-							// source.GetType() is called on the raw value, so a null property
-							// value throws here.
 							if (Type.GetTypeCode(source.GetType()) != TypeCode.Object || source.GetType() == typeof(Guid)) {
 								xmlElement.InnerText = value.ToString();
 							}
@@ -272,9 +274,9 @@ namespace Tools.Serialization {
 							// a valid XML name.
 							if (source is IDictionary) {
 								foreach (DictionaryEntry o in source as IDictionary) {
-									if (Type.GetTypeCode(o.Value.GetType()) != TypeCode.Object) {
+									if (o.Value == null || Type.GetTypeCode(o.Value.GetType()) != TypeCode.Object) {
 										XmlElement r = _xmlDocument.CreateElement(o.Key.ToString());
-										r.InnerText = o.Value.ToString();
+										r.InnerText = Convert.ToString(o.Value);
 										xmlElement.AppendChild(r);
 									}
 									else {
@@ -288,17 +290,18 @@ namespace Tools.Serialization {
 								// value is the flattened list from get_value, so non-dictionary
 								// collections are enumerated as a List of objects.
 								foreach (object o in value as ICollection) {
+									// Each item gets an element of its own, named by XmlArrayItem or
+									// else by the item's type.
+									string itemName = ss != string.Empty ? ss : o.GetType().Name;
 									if (Type.GetTypeCode(o.GetType()) != TypeCode.Object) {
-										// Simple items use the XmlArrayItem name; with no such
-										// attribute the name is empty and CreateElement throws.
-										XmlElement r = _xmlDocument.CreateElement(ss);
+										XmlElement r = _xmlDocument.CreateElement(itemName);
 										r.InnerText = o.ToString();
 										xmlElement.AppendChild(r);
 									}
 									else {
-										// Complex items are written straight into the array
-										// element with no wrapping element of their own.
-										scan(o, xmlElement);
+										XmlElement r = _xmlDocument.CreateElement(itemName);
+										xmlElement.AppendChild(r);
+										scan(o, r);
 									}
 								}
 							}
@@ -352,25 +355,25 @@ namespace Tools.Serialization {
 				object[] customAttributes = property.GetCustomAttributes(typeof(XmlAttributeAttribute), true);
 				if (customAttributes.Length > 0) {
 					XmlAttributeAttribute att = customAttributes[0] as XmlAttributeAttribute;
-					xml_elementName = att.AttributeName;
+					xml_elementName = att.AttributeName != string.Empty ? att.AttributeName : property.Name;
 				}											
 			}
 			if (property.IsDefined(typeof(XmlElementAttribute), true)) {
 				object[] customAttributes = property.GetCustomAttributes(typeof(XmlElementAttribute), true);
 				if (customAttributes.Length > 0) {
 					XmlElementAttribute att = customAttributes[0] as XmlElementAttribute;
-					xml_elementName = att.ElementName;
+					xml_elementName = att.ElementName != string.Empty ? att.ElementName : property.Name;
 				}											
 			}			
 			if (property.IsDefined(typeof(XmlArrayAttribute), true)) {
 				object[] customAttributes = property.GetCustomAttributes(typeof(XmlArrayAttribute), true);
 				if (customAttributes.Length > 0) {
 					XmlArrayAttribute att = customAttributes[0] as XmlArrayAttribute;
-					xml_elementName = att.ElementName;
+					xml_elementName = att.ElementName != string.Empty ? att.ElementName : property.Name;
 				}											
 			}			
-			// Only a property with no attributes at all falls back to its own name; one carrying
-			// an unrelated attribute gets an empty name.
+			// A marker that gives no name, or no attribute at all, leaves the property's own name;
+			// a property carrying only an unrelated attribute gets an empty name.
 			if (property.GetCustomAttributes(true).Length == 0) {
 				xml_elementName = property.Name;
 			}
