@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using Tao.OpenGl;
 
 using ResourceSystem.Loaders;
@@ -281,7 +282,8 @@ namespace RenderSystem.OpenGl
                 Gl.glBindBufferARB(Gl.GL_ARRAY_BUFFER_ARB, mesh.DataPointer);                            
 
                 Gl.glEnableClientState(Gl.GL_VERTEX_ARRAY);
-                Gl.glVertexPointer(3, Gl.GL_FLOAT, 8, 0);                
+                // Each corner takes 8 interleaved floats: position, normal, texture.
+                Gl.glVertexPointer(3, Gl.GL_FLOAT, 8 * sizeof(float), IntPtr.Zero);                
 
                 
                 for (int i = 0; i < positions.Count; i++)
@@ -292,7 +294,7 @@ namespace RenderSystem.OpenGl
 
                     Gl.glScaled(size, size, size);
 
-                    Gl.glDrawElements(Gl.GL_TRIANGLES, mesh.FaceCount, Gl.GL_UNSIGNED_BYTE, mesh.Indices);
+                    Gl.glDrawElements(Gl.GL_TRIANGLES, mesh.FaceCount * 3, Gl.GL_UNSIGNED_INT, mesh.Indices);
 
                     Gl.glPopMatrix();
                 }
@@ -310,7 +312,10 @@ namespace RenderSystem.OpenGl
         public void init_test()
         { 
             Obj_LoaderV2 loader = new Obj_LoaderV2();
-            loader.load(@"C:\Progra\projets\Artemias\Resources\Meshes\TexturedCube.obj");
+            // The absolute file is used when it exists; otherwise the path resolves against the
+            // working directory.
+            string path = @"C:\Progra\projets\Artemias\Resources\Meshes\TexturedCube.obj";
+            loader.load(File.Exists(path) ? path : Path.Combine("Resources", "Meshes", "TexturedCube.obj"));
             mesh = loader.objToMesh();
 
 
@@ -324,7 +329,7 @@ namespace RenderSystem.OpenGl
             Gl.glGenBuffersARB(2, ids);
 
             IntPtr vbodataSize = new IntPtr(mesh.GeometricData.Length * sizeof(float));
-            IntPtr indexBufferSize = new IntPtr(mesh.Indices.Length * sizeof(float));
+            IntPtr indexBufferSize = new IntPtr(mesh.Indices.Length * sizeof(int));
 
             Gl.glBindBufferARB(Gl.GL_ARRAY_BUFFER_ARB, ids[0]);
             Gl.glBufferDataARB(Gl.GL_ARRAY_BUFFER_ARB, vbodataSize, mesh.GeometricData, Gl.GL_STATIC_DRAW_ARB);
@@ -338,6 +343,8 @@ namespace RenderSystem.OpenGl
 
             vboId = ids[0];
             indexVboID = ids[1];
+            // render_Mesh3 binds the mesh's own buffer name.
+            mesh.DataPointer = vboId;
 
         }
         public void render_big(string meshName, List<Vector> positions, double size, string texture)

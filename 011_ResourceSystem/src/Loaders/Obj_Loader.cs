@@ -60,7 +60,7 @@ namespace ResourceSystem.Loaders
 			//param inside Split mean that we cut at a " "
 			//we need to prepare an array of string that would contains
 			string spliter=" ";
-			string[] splitedString=vertexString.Split(new string[] { spliter}, StringSplitOptions.None);
+			string[] splitedString=vertexString.Split(new string[] { spliter}, StringSplitOptions.RemoveEmptyEntries);
 			for (int i=0;i < splitedString.Length;i++) {
 				data.Add((double)Convert.ToDouble(splitedString[i], CultureInfo.InvariantCulture));
 			}
@@ -77,7 +77,8 @@ namespace ResourceSystem.Loaders
 				//assigne les lignes lues dans la liste prévue à cet effet.
 				_lines.Add(readedLine);
 				//permet d'assigner aux dictionnaires de données ce qui correspond.
-				string datatype= readedLine.Substring(0,2).Trim();
+				// Padding lets a blank or one-character line through with no tag of its own.
+				string datatype= readedLine.PadRight(2).Substring(0,2).Trim();
 				switch(datatype){
 					case "v":_dataTypes["Vertex"].Add(readedLine.Remove(0,2));break;
 					case "vt":_dataTypes["TexCoords"].Add(readedLine.Remove(0,3));break;
@@ -102,7 +103,8 @@ namespace ResourceSystem.Loaders
 				string[] breakoffSpliter=_dataTypes["Indices"][i].Split(new string[]{" "},StringSplitOptions.RemoveEmptyEntries);
 
 				foreach(string data in breakoffSpliter){
-					string[] splitter=data.Split(new string[]{"/"},StringSplitOptions.None);
+					// Two more slashes give every group three slots, so "1" reads as "1//".
+					string[] splitter=(data+"//").Split(new string[]{"/"},StringSplitOptions.None);
 					int vi=0;
 					int ti=0;
 					int ni=0;
@@ -118,12 +120,14 @@ namespace ResourceSystem.Loaders
 						_textureData.Add(0);
 						_textureData.Add(0);
 					}
-					ni=Convert.ToInt32(splitter[2])-1;
+					if(splitter[2]!=""){
+						ni=Convert.ToInt32(splitter[2])-1;
+					}
 
 					_vertexData.AddRange(string_ToData(_dataTypes["Vertex"][vi]));
-					// Normals come from the third slot, so each corner adds as many normal floats
-					// as position floats.
-					_normalData.AddRange(string_ToData(_dataTypes["Normals"][ni]));
+					// Normals come from the third slot, zeros when it is empty, so each corner adds
+					// as many normal floats as position floats.
+					_normalData.AddRange(splitter[2]!="" ? string_ToData(_dataTypes["Normals"][ni]) : new List<double>{0,0,0});
 
 					if(splitter[1]!=""){
 						_textureData.AddRange(string_ToData(_dataTypes["TexCoords"][ti]));

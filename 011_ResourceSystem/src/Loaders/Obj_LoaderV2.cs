@@ -58,7 +58,7 @@ namespace ResourceSystem.Loaders
 			//param inside Split mean that we cut at a " "
 			//we need to prepare an array of string that would contains
 			string spliter=" ";
-			string[] splitedString=vertexString.Split(new string[] { spliter}, StringSplitOptions.None);
+			string[] splitedString=vertexString.Split(new string[] { spliter}, StringSplitOptions.RemoveEmptyEntries);
 			for (int i=0;i < splitedString.Length;i++) {
 				data.Add((float)Convert.ToSingle(splitedString[i], CultureInfo.InvariantCulture));
 			}
@@ -80,7 +80,8 @@ namespace ResourceSystem.Loaders
                 //assigne les lignes lues dans la liste prévue à cet effet.
                 _lines.Add(readedLine);
                 //permet d'assigner aux dictionnaires de données ce qui correspond.
-                string datatype = readedLine.Substring(0, 2).Trim();
+                // Padding lets a blank or one-character line through with no tag of its own.
+                string datatype = readedLine.PadRight(2).Substring(0, 2).Trim();
                 switch (datatype)
                 {
                     case "v": _dataTypes["Vertex"].Add(readedLine.Remove(0, 2)); break;
@@ -96,8 +97,8 @@ namespace ResourceSystem.Loaders
         }
 
         /// <summary>
-        /// Each corner adds 3 position floats, 3 normal floats and, when present, its texture
-        /// floats, so corners without texture coordinates are shorter.
+        /// Each corner adds 3 position floats, 3 normal floats and 2 texture floats, zeros for a
+        /// slot the file leaves empty, and gets the next index.
         /// </summary>
         public MeshV2 objToMesh()
         {
@@ -113,9 +114,8 @@ namespace ResourceSystem.Loaders
 
                 foreach (string data in breakoffSpliter)
                 {
-                    // Groups must have at least three parts; "1/2" with no normal slot throws on
-                    // splitter[2].
-                    string[] splitter = data.Split(new string[] { "/" }, StringSplitOptions.None);
+                    // Two more slashes give every group three slots, so "1" reads as "1//".
+                    string[] splitter = (data + "//").Split(new string[] { "/" }, StringSplitOptions.None);
                     int vi = 0;
                     int ti = 0;
                     int ni = 0;
@@ -128,29 +128,36 @@ namespace ResourceSystem.Loaders
                     else
                     {
                         ti = 0;
-                        // Zero coordinates go into _textureData, not vertexList, so the
-                        // interleaved data lacks them.
+                        // Zero coordinates stand in for the missing slot; vertexList gets them
+                        // after the normal.
                         _textureData.Add(0);
                         _textureData.Add(0);
                     }
-                    ni = Convert.ToInt32(splitter[2]) - 1;
+                    if (splitter[2] != "")
+                    {
+                        ni = Convert.ToInt32(splitter[2]) - 1;
+                    }
 
                     vertexList.AddRange(string_ToData(_dataTypes["Vertex"][vi]));
-                    vertexList.AddRange(string_ToData(_dataTypes["Normals"][ni]));
+                    vertexList.AddRange(splitter[2] != "" ? string_ToData(_dataTypes["Normals"][ni]) : new List<float> { 0, 0, 0 });
                     if (splitter[1] != "")
                     {
                         vertexList.AddRange(string_ToData(_dataTypes["TexCoords"][ti]));
                     }
+                    else
+                    {
+                        vertexList.AddRange(new float[] { 0, 0 });
+                    }
+                    // Corners are numbered in the order they are written, three to a triangle.
+                    _indicesData.Add(_indicesData.Count);
                 }
-                // Indices hold face numbers, one per "f" line, not vertex indices, so FaceCount is
-                // the number of face lines.
-                _indicesData.Add(i2);
             }
 
             MeshV2 test = new MeshV2();
             test.GeometricData = vertexList.ToArray();
             test.Indices = _indicesData.ToArray();
-            test.FaceCount = _indicesData.Count;
+            // One face per "f" line.
+            test.FaceCount = _dataTypes["Indices"].Count;
             return test;
         }
     }

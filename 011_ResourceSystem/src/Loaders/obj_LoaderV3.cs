@@ -18,13 +18,13 @@ namespace ResourceSystem.Loaders
         }
 
         /// <summary>
-        /// Empty tokens from doubled spaces make Convert.ToSingle throw.
+        /// Empty tokens from doubled spaces are skipped.
         /// </summary>
         public List<float> string_ToFloatData(string dataSource)
         {
             List<float> data = new List<float>();
             string splitter = " ";
-            string[] splittedString = dataSource.Split(new string[] { splitter }, StringSplitOptions.None);
+            string[] splittedString = dataSource.Split(new string[] { splitter }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < splittedString.Length; i++)
             {
                 data.Add(Convert.ToSingle(splittedString[i], CultureInfo.InvariantCulture));
@@ -37,7 +37,7 @@ namespace ResourceSystem.Loaders
         public Vector string_ToVector(string dataSource)
         {
             string splitter = " ";
-            string[] splittedString = dataSource.Split(new string[] { splitter }, StringSplitOptions.None);
+            string[] splittedString = dataSource.Split(new string[] { splitter }, StringSplitOptions.RemoveEmptyEntries);
             float a = Convert.ToSingle(splittedString[0], CultureInfo.InvariantCulture);
             float b = Convert.ToSingle(splittedString[1], CultureInfo.InvariantCulture);
             float c = Convert.ToSingle(splittedString[2], CultureInfo.InvariantCulture);
@@ -47,26 +47,30 @@ namespace ResourceSystem.Loaders
 
 
         /// <summary>
-        /// Splits each "v/t/n" group and shifts indices from 1-based to 0-based; empty slots as in
-        /// "1//3" are skipped, so later items move up.
+        /// Splits each "v/t/n" group and shifts indices from 1-based to 0-based; an empty or
+        /// missing slot, as in "1//3" or "1", gives -1, so every group gives three numbers.
         /// </summary>
         public List<int> string_ToIntData(string dataSource)
         {
             string splitter = " ";
             dataSource = dataSource.Replace('.', ',');
-            string[] tmpSplittedString = dataSource.Split(new string[] { splitter }, StringSplitOptions.None);
+            string[] tmpSplittedString = dataSource.Split(new string[] { splitter }, StringSplitOptions.RemoveEmptyEntries);
             splitter = "/";
             List<int> data = new List<int>();
 
             for (int i = 0; i < tmpSplittedString.Length; i++)
             {
                 string[] splittedString = tmpSplittedString[i].Split(new string[] { splitter }, StringSplitOptions.None);
-                for (int j = 0; j < splittedString.Length; j++)
+                for (int j = 0; j < 3; j++)
                 {
-                    if (splittedString[j] != "")
+                    if (j < splittedString.Length && splittedString[j] != "")
                     {
                         // Index 1 becomes 0; an index of 0 would become -1.
                         data.Add(Convert.ToInt32(splittedString[j]) - 1);
+                    }
+                    else
+                    {
+                        data.Add(-1);
                     }
                 }
             }
@@ -87,8 +91,8 @@ namespace ResourceSystem.Loaders
 
             for (readedLine = file.ReadLine(); readedLine != null; readedLine = file.ReadLine())
             {
-                // Lines shorter than two characters make Substring throw, including blank lines.
-                pTypedata = readedLine.Substring(0, 2);
+                // Padding lets a blank or one-character line through with no tag of its own.
+                pTypedata = readedLine.PadRight(2).Substring(0, 2);
                 pTypedata = pTypedata.Trim();
                 switch (pTypedata)
                 {
@@ -118,18 +122,17 @@ namespace ResourceSystem.Loaders
             //Optimisation des doublons
             List<Vector> optimizedVertexData = new List<Vector>();
             List<Vector> optimizedNormalData = new List<Vector>();
-            // Reads indices in threes as vertex, texture, normal; this only lines up when every
-            // group has all three parts.
+            // Reads indices in threes as vertex, texture, normal; an empty slot (-1) gives zeros.
             for (int i = 0; i < indices.Count; i += 3)
             {
                 int a = indices[i + 0];
                 int b = indices[i + 1];
                 int c = indices[i + 2];
                 optimizedVertexData.Add(string_ToVector(dataList["Vertex"][a]));
-                optimizedNormalData.Add(string_ToVector(dataList["Normals"][c]));
+                optimizedNormalData.Add(c >= 0 ? string_ToVector(dataList["Normals"][c]) : new Vector());
                 vertexData.AddRange(string_ToFloatData(dataList["Vertex"][a]));
-                normalData.AddRange(string_ToFloatData(dataList["Normals"][c]));
-                texCoords.AddRange(string_ToFloatData(dataList["TexCoords"][b]));
+                normalData.AddRange(c >= 0 ? string_ToFloatData(dataList["Normals"][c]) : new List<float> { 0, 0, 0 });
+                texCoords.AddRange(b >= 0 ? string_ToFloatData(dataList["TexCoords"][b]) : new List<float> { 0, 0 });
             }
             optimiseData2(optimizedVertexData, optimizedNormalData);
         }

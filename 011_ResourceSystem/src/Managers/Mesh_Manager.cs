@@ -132,7 +132,8 @@ namespace ResourceSystem.Managers
 			//create one
 			//copy datablock info into mesh
 
-			DataBlock toCreate=new DataBlock();
+			// A mesh larger than the default block gets a block of its own size.
+			DataBlock toCreate=meshSize>1024*512 ? new DataBlock(meshSize,0,meshSize) : new DataBlock();
 			_dataBlocks.Add(toCreate);
 			toCreate.add_dataFromMesh(mesh);
 
@@ -178,7 +179,8 @@ namespace ResourceSystem.Managers
 			//create one
 			//copy datablock info into mesh
 
-			DataBlock toCreate=new DataBlock();
+			// A mesh larger than the default block gets a block of its own size.
+			DataBlock toCreate=meshSize>1024*512 ? new DataBlock(meshSize,0,meshSize) : new DataBlock();
 			_dataBlocks.Add(toCreate);
 			toCreate.add_dataFromMesh(mesh);
 
