@@ -12,7 +12,7 @@ namespace Tests
         [Fact]
         public void Template_overloads_build_the_known_components_in_any_case()
         {
-            File.WriteAllText("FactoryTemplate.xml", "<Template>\n  <Component type=\"TRANSFORM\" />\n  <Component type=\"Weapon\" />\n  <Component type=\"physics\" />\n  <Component type=\"Steering\" />\n</Template>\n");
+            File.WriteAllText("FactoryTemplate.xml", "<Template>\n  <Component />\n  <Component type=\"TRANSFORM\" />\n  <Component type=\"Weapon\" />\n  <Component type=\"physics\" />\n  <Component type=\"Steering\" />\n</Template>\n");
             Vector position = new Vector(1, 2, 3);
 
             Entity plain = EntityFactory.create_entity_FromTemplate("FactoryTemplate.xml");
@@ -28,11 +28,15 @@ namespace Tests
         }
 
         [Fact]
-        public void A_missing_template_gives_an_empty_entity()
+        public void A_missing_template_or_one_without_components_gives_an_empty_entity()
         {
-            Assert.Empty(EntityFactory.create_entity_FromTemplate("Missing.xml").Components);
-            Assert.Empty(EntityFactory.create_entity_FromTemplate("Missing.xml", new Vector()).Components);
-            Assert.Empty(EntityFactory.create_RandomizedEntity_FromTemplate("Missing.xml", new Vector()).Components);
+            File.WriteAllText("EmptyTemplate.xml", "<Template>\n  <Other />\n</Template>\n");
+            foreach (string source in new[] { "Missing.xml", "EmptyTemplate.xml" })
+            {
+                Assert.Empty(EntityFactory.create_entity_FromTemplate(source).Components);
+                Assert.Empty(EntityFactory.create_entity_FromTemplate(source, new Vector()).Components);
+                Assert.Empty(EntityFactory.create_RandomizedEntity_FromTemplate(source, new Vector()).Components);
+            }
         }
     }
 }

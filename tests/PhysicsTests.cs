@@ -68,14 +68,23 @@ namespace Tests
             Entity a = Body(system, new Vector(0, 0, 0), new Vector(1, 0, 0), 1, 1000);
             Entity b = Body(system, new Vector(0.6, 0, 0), new Vector(-2, 0, 0), 1, 1000);
             Entity c = Body(system, new Vector(3, 0, 0), new Vector(0, 1, 0), 1, 1000);
+            // e runs into two bodies at once.
+            Entity e = Body(system, new Vector(10, 0, 0), new Vector(1, 0, 0), 1, 1000);
+            Body(system, new Vector(10.5, 0.2, 0), new Vector(), 1, 1000);
+            Body(system, new Vector(10.5, -0.2, 0), new Vector(), 1, 1000);
 
+            system.checkForCollision();
+            // Still overlapping on the next pass, nothing turns back toward the other.
             system.checkForCollision();
 
             AssertVector(-0.8, 0, 0, ((PhysicsComponent)a.Components["Physics"]).Velocity);
             AssertVector(1.6, 0, 0, ((PhysicsComponent)b.Components["Physics"]).Velocity);
             AssertVector(0, 1, 0, ((PhysicsComponent)c.Components["Physics"]).Velocity);
-            // sqrt(1 - 0.36) = 0.8, pointing from a toward b.
-            AssertVector(0.8, 0, 0, ((PhysicsComponent)a.Components["Physics"]).PenetrationVector);
+            AssertVector(-0.8, 0, 0, ((PhysicsComponent)e.Components["Physics"]).Velocity);
+            // The overlap 1 - 0.6 = 0.4, pointing toward the other body.
+            AssertVector(0.4, 0, 0, ((PhysicsComponent)a.Components["Physics"]).PenetrationVector);
+            AssertVector(-0.4, 0, 0, ((PhysicsComponent)b.Components["Physics"]).PenetrationVector);
+            AssertVector(0, 0, 0, ((PhysicsComponent)c.Components["Physics"]).PenetrationVector);
         }
 
         [Fact]

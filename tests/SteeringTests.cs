@@ -67,5 +67,32 @@ namespace Tests
             Assert.Equal(1.2, centroid.X, 9);
             Assert.Equal(1.6, centroid.Y, 9);
         }
+
+        [Fact]
+        public void With_no_targets_Seek_and_Flee_take_the_origin()
+        {
+            Entity owner = Agent(3, 4, 1);
+            Vector seek = new Seek(1).compute(owner);
+            Assert.Equal(-1.2, seek.X, 9);
+            Assert.Equal(-1.6, seek.Y, 9);
+            Vector flee = new Flee(1).compute(owner);
+            Assert.Equal(1.2, flee.X, 9);
+            Assert.Equal(1.6, flee.Y, 9);
+        }
+
+        [Fact]
+        public void Update_adds_no_force_without_behaviours_and_reports_a_missing_component()
+        {
+            Entity idle = Agent(0, 0, 1);
+            SteeringSystem system = new SteeringSystem();
+            system.EntitiesToUpdate.Add(idle);
+            system.update(0.01);
+            Assert.Equal(new Vector(), ((PhysicsComponent)idle.Components["Physics"]).Forces);
+
+            Entity bodiless = new Entity();
+            bodiless.add_component("Steering", new SteeringComponent());
+            system.EntitiesToUpdate.Insert(0, bodiless);
+            Assert.Throws<KeyNotFoundException>(() => system.update(0.01));
+        }
     }
 }

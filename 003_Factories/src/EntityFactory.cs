@@ -54,10 +54,11 @@ namespace Factories
                     {
                         string componentType;
                         // Lowercasing makes the type match case-insensitive, so "Physics" and
-                        // "PHYSICS" both hit the physics case.
+                        // "PHYSICS" both hit the physics case; no type, or no Component at all,
+                        // matches none.
                         componentType = reader.GetAttribute("type");
                         //fixes false positive and case checking
-                        componentType = componentType.ToLower();
+                        componentType = (componentType ?? string.Empty).ToLower();
                         switch (componentType)
                         {
                             case "transform":
@@ -85,6 +86,7 @@ namespace Factories
                     } while (reader.ReadToNextSibling("Component") && reader.NodeType != XmlNodeType.EndElement);
 
                 }
+                reader.Close();
 
             }
 
@@ -114,7 +116,7 @@ namespace Factories
                         string componentType;
                         componentType = reader.GetAttribute("type");
                         //fixes false positive and case checking
-                        componentType = componentType.ToLower();
+                        componentType = (componentType ?? string.Empty).ToLower();
                         switch (componentType)
                         {
                             case "transform":
@@ -139,6 +141,7 @@ namespace Factories
                     } while (reader.ReadToNextSibling("Component") && reader.NodeType != XmlNodeType.EndElement);
 
                 }
+                reader.Close();
 
             }
 
@@ -165,7 +168,7 @@ namespace Factories
                         string componentType;
                         componentType = reader.GetAttribute("type");
                         //fixes false positive and case checking
-                        componentType = componentType.ToLower();
+                        componentType = (componentType ?? string.Empty).ToLower();
                         switch (componentType)
                         {
                             case "transform":
@@ -189,6 +192,7 @@ namespace Factories
                     } while (reader.ReadToNextSibling("Component") && reader.NodeType != XmlNodeType.EndElement);
 
                 }
+                reader.Close();
 
             }
 

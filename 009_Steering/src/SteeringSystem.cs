@@ -25,6 +25,7 @@ namespace Steering
 		public SteeringSystem()
 		{
 			_entitiesToUpdate = new List<Base.Entity>();
+			_startTime = System.DateTime.Now;
 		}
 		
 		/// <summary>
@@ -52,8 +53,9 @@ namespace Steering
 			}
 			
 			// Weights 2 and 1 with forces 2a and 1b give (2a+b)/3. With no behaviours, or weights
-			// summing to zero, this divides by zero.
-			force /= weights;
+			// summing to zero, the sum is left as it is.
+			if(weights != 0)
+				force /= weights;
 			
 			// Agility scales the averaged force, so 0.5 halves it.
 			return force * s.Agility;
@@ -62,38 +64,31 @@ namespace Steering
 		public void update(double elapsedType)
 		{
 			//Step 1: Gather behaviours to update
-			try
-			{	
-				for(int i=0;i<_entitiesToUpdate.Count;i++)
-				{
-					Base.Entity e = _entitiesToUpdate[i];
-					
-					SteeringComponent s   = (SteeringComponent) e.Components["Steering"];
-					Physics.PhysicsComponent p = (Physics.PhysicsComponent) e.Components["Physics"];
-					Transform.TransformComponent t = (Transform.TransformComponent) e.Components["Transform"];
-				
-					// Forces are added to the physics forces, which accumulate across updates
-					// unless reset elsewhere.
-					p.Forces += sum_Forces(s,e);
-					// The sum is computed again here, so every behaviour runs twice per entity
-					// each update.
-					s.Forces = sum_Forces(s,e);
-				}
-				
-				_updates++;
-				
-				// Timing covers each block of 100 updates; the first block starts from the default
-				// start time.
-				if(_updates>=100)
-				{
-					_endTime  = System.DateTime.Now;
-					_elapsedTime = _endTime - _startTime;
-					_updates = 0;
-					_startTime = System.DateTime.Now;
-				}
-			}
-			catch(Exception)
+			for(int i=0;i<_entitiesToUpdate.Count;i++)
 			{
+				Base.Entity e = _entitiesToUpdate[i];
+				
+				SteeringComponent s   = (SteeringComponent) e.Components["Steering"];
+				Physics.PhysicsComponent p = (Physics.PhysicsComponent) e.Components["Physics"];
+				Transform.TransformComponent t = (Transform.TransformComponent) e.Components["Transform"];
+			
+				// Forces are added to the physics forces, which accumulate across updates
+				// unless reset elsewhere.
+				p.Forces += sum_Forces(s,e);
+				// The sum is computed again here, so every behaviour runs twice per entity
+				// each update.
+				s.Forces = sum_Forces(s,e);
+			}
+			
+			_updates++;
+			
+			// Timing covers each block of 100 updates; the first block starts at construction.
+			if(_updates>=100)
+			{
+				_endTime  = System.DateTime.Now;
+				_elapsedTime = _endTime - _startTime;
+				_updates = 0;
+				_startTime = System.DateTime.Now;
 			}
 		}
 	}

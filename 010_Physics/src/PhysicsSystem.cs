@@ -54,6 +54,7 @@ namespace Physics
             _worldHeight = 5.5;
             _effectsManager = new PhysicsEffects_Manager();
             _entitiesToUpdate = new List<Entity>();
+            _startTime = DateTime.Now;
         }
 
         ~PhysicsSystem()
@@ -115,8 +116,7 @@ namespace Physics
 
             _updates++;
             // Every 100 updates, ElapsedTime is set to the wall-clock time those updates took. The
-            // first window is measured from the default DateTime, because _startTime is never set
-            // before this.
+            // first window is measured from construction.
             if (_updates >= 100)
             {
                 _endTime = DateTime.Now;
@@ -157,8 +157,8 @@ namespace Physics
 
         /// <summary>
         /// Compares every ordered pair, so each overlap is seen from both sides and each entity's
-        /// own velocity is changed. An entity's penetration vector keeps the result of the last
-        /// pair checked.
+        /// own velocity is changed. An entity's penetration vector keeps the last overlap found in
+        /// this pass, or zero.
         /// </summary>
         public void checkForCollision()
         {
@@ -168,6 +168,8 @@ namespace Physics
                 Entity currEntity = _entitiesToUpdate[i];
                 PhysicsComponent pComp = (PhysicsComponent)currEntity.Components["Physics"];
                 Transform.TransformComponent tComp = (Transform.TransformComponent)currEntity.Components["Transform"];
+                // Cleared before the pairs, so an overlap found with any of them is kept.
+                pComp.PenetrationVector = new Vector();
 
                 for (int j = 0; j < _entitiesToUpdate.Count; j++)
                 {
@@ -201,19 +203,16 @@ namespace Physics
                             Vector penetrationVector = (tComp.Position - tCollComp.Position);
 
                             penetrationVector = penetrationVector.normalize();
-                            // The result points from this entity toward the other. Its length is
-                            // sqrt(r² - d²), not r - d.
-                            penetrationVector *= -Math.Sqrt(-sub);
+                            // The result points from this entity toward the other, as long as the
+                            // overlap r - d.
+                            penetrationVector *= -(r - d);
                             pComp.PenetrationVector = penetrationVector;
                             // The velocity is reversed and scaled, so a coefficient of 0.8 turns a
-                            // velocity of 5 into -4.
-                            pComp.Velocity = (-pComp.RestitutionCoefficient * pComp.Velocity);
+                            // velocity of 5 into -4; only while it still heads for the other
+                            // entity, so a second overlap or the next pass does not turn it back.
+                            if (pComp.Velocity.dotProduct2(tCollComp.Position - tComp.Position) > 0)
+                                pComp.Velocity = (-pComp.RestitutionCoefficient * pComp.Velocity);
                         }
-                    } else
-                    {
-                        // Runs when the entity meets itself, clearing its penetration vector
-                        // before the pairs that come after it in the list.
-                        pComp.PenetrationVector = new Vector();
                     } //otherwise you are checking currEntity against itself
                 } //end of nested loop
 

@@ -28,9 +28,7 @@ namespace Life.Attributes
                 {
                     _healthMinReached(new Events.ThreshHoldEventArg(_current));
                 }
-                // Compares with Max using <=, so any value at or below Max raises
-                // HealthMaxReached.
-                if (_current <= _max && _healthMaxReached != null)
+                if (_current >= _max && _healthMaxReached != null)
                 {
                     _healthMaxReached(new Events.ThreshHoldEventArg(_current));
                 }

@@ -54,9 +54,9 @@ namespace Steering.Behaviours
 					t_position = t_position + tn_position;
 				}
 				
-				// With no targets this divides by zero; the owner then flees from the origin,
-				// since the sum stays a zero vector.
-				t_position = t_position / _targets.Count;
+				// With no targets the sum stays a zero vector, so the owner flees from the origin.
+				if(_targets.Count > 0)
+					t_position = t_position / _targets.Count;
 				
 				Vector desired = o_transform.Position - t_position ;
 				desired = desired.normalize() * o_physics.MaxSpeed;

@@ -77,9 +77,9 @@ namespace Steering.Behaviours
 					t_position = t_position + tn_position;
 				}
 				
-				// An empty target list divides by zero here; the zero sum means the origin is
-				// sought.
-				t_position = t_position / _targets.Count;
+				// An empty target list keeps the zero sum, so the origin is sought.
+				if(_targets.Count > 0)
+					t_position = t_position / _targets.Count;
 				
 				Vector desired = t_position - o_transform.Position ;
 				desired = desired.normalize() * o_physics.MaxSpeed;
