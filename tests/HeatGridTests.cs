@@ -1,4 +1,5 @@
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Environment;
 using TestForms;
@@ -13,6 +14,12 @@ namespace Tests
             public PhysicsEnv Grid
             {
                 get { return (PhysicsEnv)typeof(Tester3).GetField("_environment", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this); }
+            }
+
+            public void start()
+            {
+                OnLoad(System.EventArgs.Empty);
+                typeof(Tester3).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(this, new object[] { null, null });
             }
 
             // Cell [row, column] is drawn one cell (6 pixels) right of and below the origin.
@@ -69,6 +76,26 @@ namespace Tests
                 form.Grid.update();
                 form.Grid.update();
                 Assert.Equal(45, form.Grid[40, 40].Material.Heat);
+            }
+        }
+
+        [Fact]
+        public void The_running_grid_is_updated_on_the_form_s_thread()
+        {
+            using (ClickedTester3 form = new ClickedTester3())
+            {
+                System.IntPtr handle = form.Handle;
+                form.start();
+                // The physics timer fires every 200 ms, but its ticks wait for this thread.
+                Thread.Sleep(1000);
+                Assert.Equal(-5, form.Grid[10, 11].Material.Heat);
+
+                for (int i = 0; i < 100; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(10);
+                }
+                Assert.True(form.Grid[10, 11].Material.Heat > -5);
             }
         }
 

@@ -156,6 +156,25 @@ namespace Tests
         }
 
         [Fact]
+        public void A_physics_tick_that_comes_while_one_runs_is_skipped()
+        {
+            using (StoppedTester2 form = new StoppedTester2())
+            {
+                int updates = form.field<int>("_physicsUpdates");
+                // The running tick holds the physics system.
+                lock (form.field<PhysicsSystem>("_physicsSystem"))
+                {
+                    Thread tick = new Thread(() => form.call("_physicsTimer_Tick"));
+                    tick.Start();
+                    tick.Join();
+                }
+                Assert.Equal(updates, form.field<int>("_physicsUpdates"));
+                form.call("_physicsTimer_Tick");
+                Assert.Equal(updates + 1, form.field<int>("_physicsUpdates"));
+            }
+        }
+
+        [Fact]
         public void OnPaint_draws_the_flock_and_the_life_values()
         {
             using (StoppedTester2 form = new StoppedTester2())

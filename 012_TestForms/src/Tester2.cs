@@ -40,6 +40,7 @@ namespace TestForms
         Entity _mouseFollower;
         System.Drawing.Pen _drawPen;
         System.Drawing.Pen _drawPen2;
+        System.Drawing.Font _drawFont;
 
         Serializer _serializer;
         PhysicsEffects_Factory _effectFactory = new PhysicsEffects_Factory(); 
@@ -81,6 +82,7 @@ namespace TestForms
             
             _drawPen = new Pen(Brushes.Black, 2);
             _drawPen2 = new Pen(Brushes.Red, 2);
+            _drawFont = new Font("Arial", 10);
 
             _serializer = new Serializer(typeof(Entity));
 
@@ -91,8 +93,8 @@ namespace TestForms
 
             _physicsTimer = new System.Timers.Timer();
             // Each tick advances the simulation by a fixed 0.01 in place of real elapsed time, and
-            // the 10 ms interval matches that step. Elapsed fires on pool threads, so a slow tick
-            // can overlap the next one.
+            // the 10 ms interval matches that step. Elapsed fires on pool threads; a tick that comes
+            // while the last one is still running is skipped.
             _physicsTimer.Interval = 10;
             _physicsTimer.AutoReset = true;
             _physicsTimer.Elapsed += new System.Timers.ElapsedEventHandler(_physicsTimer_Tick);
@@ -111,11 +113,21 @@ namespace TestForms
         }
         private void _physicsTimer_Tick(object sender, EventArgs e)
         {
-            // Steering runs before physics so that this tick's steering forces are applied in the
-            // same step.
-            _steeringSystem.update(0.01);
-            _physicsSystem.update(0.01);
-            _physicsUpdates++;
+            // Only one tick at a time updates the systems.
+            if (!System.Threading.Monitor.TryEnter(_physicsSystem))
+                return;
+            try
+            {
+                // Steering runs before physics so that this tick's steering forces are applied in
+                // the same step.
+                _steeringSystem.update(0.01);
+                _physicsSystem.update(0.01);
+                _physicsUpdates++;
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(_physicsSystem);
+            }
         }
         private void paintTimer_Tick(object sender, EventArgs e)
         {
@@ -261,12 +273,12 @@ namespace TestForms
                 {
                     // Rows are spaced 20 pixels apart; the needs list starts below the attributes
                     // through the offset.
-                    g.DrawString(_life.Attributes[j].ToString()+" "+ _life.Attributes[j].Current, new Font("Arial", 10), Brushes.Red, 10, 20 * j);
+                    g.DrawString(_life.Attributes[j].ToString()+" "+ _life.Attributes[j].Current, _drawFont, Brushes.Red, 10, 20 * j);
                 }
                 int offset = _life.Attributes.Count*20;
                 for (int j = 0; j < _life.Needs.Count; j++)
                 {
-                    g.DrawString(_life.Needs[j].ToString()+" "+ _life.Needs[j].Current, new Font("Arial", 10), Brushes.Red, 10, offset+20 * j);
+                    g.DrawString(_life.Needs[j].ToString()+" "+ _life.Needs[j].Current, _drawFont, Brushes.Red, 10, offset+20 * j);
                 }
             }
         }
@@ -297,9 +309,9 @@ namespace TestForms
                 
                 TransformComponent _mouseTrans = (TransformComponent)_mouseFollower.Components["Transform"];
 
-                // Milliseconds is only the 0..999 millisecond part of the TimeSpan, and dividing
-                // by 100 in integer math gives 0..9.
-                g.DrawString((_steeringSystem.ElapsedTime.Milliseconds/100).ToString() + " Ms", new Font("Arial", 10), Brushes.Red, new PointF(400, 20));
+                // ElapsedTime covers 100 updates, so a hundredth of it is one update, in whole
+                // milliseconds.
+                g.DrawString(((int)_steeringSystem.ElapsedTime.TotalMilliseconds/100).ToString() + " Ms", _drawFont, Brushes.Red, new PointF(400, 20));
             }
 
 
@@ -317,20 +329,20 @@ namespace TestForms
                 Vector _pos;
                 _pos = new Vector(_trans.Position.X - size / 2, _trans.Position.Y - size / 2, 0);
 
-                g.DrawEllipse(new Pen(Brushes.Black), (float)_pos.X, (float)_pos.Y, size, size);
+                g.DrawEllipse(Pens.Black, (float)_pos.X, (float)_pos.Y, size, size);
 
                 _pos = new Vector(_trans.Position.X, _trans.Position.Y, 0);
-                g.DrawLine(new Pen(Brushes.Red), (float)(_pos.X), (float)_pos.Y, (float)(_pos.X + _phys.Velocity.X), (float)(_pos.Y + _phys.Velocity.Y));
-                g.DrawLine(new Pen(Brushes.Red), (float)(_trans.Position.X - 5), (float)(_trans.Position.Y), (float)(_trans.Position.X + 5), (float)(_trans.Position.Y));
-                g.DrawLine(new Pen(Brushes.Red), (float)(_trans.Position.X), (float)(_trans.Position.Y - 5), (float)(_trans.Position.X), (float)(_trans.Position.Y + 5));
+                g.DrawLine(Pens.Red, (float)(_pos.X), (float)_pos.Y, (float)(_pos.X + _phys.Velocity.X), (float)(_pos.Y + _phys.Velocity.Y));
+                g.DrawLine(Pens.Red, (float)(_trans.Position.X - 5), (float)(_trans.Position.Y), (float)(_trans.Position.X + 5), (float)(_trans.Position.Y));
+                g.DrawLine(Pens.Red, (float)(_trans.Position.X), (float)(_trans.Position.Y - 5), (float)(_trans.Position.X), (float)(_trans.Position.Y + 5));
 
                 
                 Vector _v =_phys.PenetrationVector ;
-                g.DrawLine(new Pen(Brushes.Green), (float)(_pos.X), (float)_pos.Y, (float)(_pos.X + _v.X), (float)(_pos.Y + _v.Y));
+                g.DrawLine(Pens.Green, (float)(_pos.X), (float)_pos.Y, (float)(_pos.X + _v.X), (float)(_pos.Y + _v.Y));
 
             }
 
-            g.DrawString((_physicsSystem.ElapsedTime.Milliseconds/100).ToString() + " Ms", new Font("Arial", 10), Brushes.Red, new PointF(400, 20));
+            g.DrawString(((int)_physicsSystem.ElapsedTime.TotalMilliseconds/100).ToString() + " Ms", _drawFont, Brushes.Red, new PointF(400, 20));
         }
         protected override void OnPaint(PaintEventArgs e)
         {

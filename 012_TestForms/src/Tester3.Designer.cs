@@ -22,6 +22,12 @@ namespace TestForms
             {
                 components.Dispose();
             }
+            // The timers stop with the form.
+            if (disposing)
+            {
+                paintTimer.Dispose();
+                _physicsTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -39,6 +39,7 @@ namespace TestForms
             _physicsTimer.Interval = 200;
             _physicsTimer.AutoReset = true;
             _physicsTimer.Elapsed += new System.Timers.ElapsedEventHandler(_physicsTimer_Tick);
+            _physicsTimer.SynchronizingObject = this;
             _environment[10,10].Material.Heat = 99;
             _environment[10, 10].IsEmiter = true;
         }
@@ -51,8 +52,8 @@ namespace TestForms
         }
         private void _physicsTimer_Tick(object sender, EventArgs e)
         {
-            // Runs on a thread-pool thread, because System.Timers.Timer raises Elapsed there,
-            // while OnPaint reads the same cells on the UI thread.
+            // Runs on the UI thread, through the timer's SynchronizingObject, like OnPaint and the
+            // clicks that read and change the same cells.
             if (_isRunning)
                 _environment.update();
         }
@@ -100,8 +101,8 @@ namespace TestForms
                         temp = 255;
                     // Hot cells are drawn red and cold cells blue; the two channels always add up
                     // to 255.
-                    System.Drawing.SolidBrush br = new SolidBrush(Color.FromArgb(temp,0,255-temp));
-                    g.FillRectangle(br, (x) * _drawMultiplier + xOffset, (y) * _drawMultiplier + yOffset, _drawMultiplier, _drawMultiplier);
+                    using (System.Drawing.SolidBrush br = new SolidBrush(Color.FromArgb(temp,0,255-temp)))
+                        g.FillRectangle(br, (x) * _drawMultiplier + xOffset, (y) * _drawMultiplier + yOffset, _drawMultiplier, _drawMultiplier);
                 }
         }
         protected override void OnMouseMove(MouseEventArgs e)
