@@ -30,7 +30,7 @@ namespace GameOfLife
             for ( int y = 0; y < size; y++ ) {
                 for ( int x = 0; x < size; x++ ) {
                     // Cells are added row by row, each 20 units apart, so index = y * size + x.
-                    _cells.Add( new Cell( new Vector( (double) x * 20 , (double) y * 20, 0.0f)));
+                    _cells.Add( new Cell( new Vector( x * 20 , y * 20, 0.0f)));
                 }
             }
 

@@ -208,7 +208,7 @@ namespace Maths.Vectors
 
         public double length()
         {
-            return (double)Math.Sqrt((double)_x * _x + _y * _y + _z * _z);
+            return Math.Sqrt(_x * _x + _y * _y + _z * _z);
         }
 
         public double length_squared()

@@ -361,7 +361,7 @@ namespace RenderSystem.OpenGl
 		    Gl.glLoadIdentity();
             // 90 degree vertical field of view; aspect is width over height, e.g. 800 by 600 gives
             // about 1.33. A ViewHeight of 0 makes the float division infinite.
-            Glu.gluPerspective(90.0, (double)(((float)ViewWidth / (float)ViewHeight)), 0.1, 100000.0);
+            Glu.gluPerspective(90.0, (float)ViewWidth / ViewHeight, 0.1, 100000.0);
 
             Gl.glMatrixMode(Gl.GL_MODELVIEW);
 		    // Color and depth are cleared together so depth testing starts fresh each frame.

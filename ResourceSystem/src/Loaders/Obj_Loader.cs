@@ -62,7 +62,7 @@ namespace ResourceSystem.Loaders
 			string spliter=" ";
 			string[] splitedString=vertexString.Split(new string[] { spliter}, StringSplitOptions.RemoveEmptyEntries);
 			for (int i=0;i < splitedString.Length;i++) {
-				data.Add((double)Convert.ToDouble(splitedString[i], CultureInfo.InvariantCulture));
+				data.Add(Convert.ToDouble(splitedString[i], CultureInfo.InvariantCulture));
 			}
 			return data;
 		}

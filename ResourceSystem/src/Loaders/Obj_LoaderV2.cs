@@ -60,7 +60,7 @@ namespace ResourceSystem.Loaders
 			string spliter=" ";
 			string[] splitedString=vertexString.Split(new string[] { spliter}, StringSplitOptions.RemoveEmptyEntries);
 			for (int i=0;i < splitedString.Length;i++) {
-				data.Add((float)Convert.ToSingle(splitedString[i], CultureInfo.InvariantCulture));
+				data.Add(Convert.ToSingle(splitedString[i], CultureInfo.InvariantCulture));
 			}
 			return data;
 		}
