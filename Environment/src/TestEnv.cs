@@ -102,24 +102,19 @@ namespace Environment
         /// </summary>
         public State changeState(State currentState, int liveNeighbours)
         {
-            State s = currentState;
-
             if (currentState == State.Alive)
             {               
                 if (liveNeighbours <= 1)
                 {
-                    s = State.Dead;
-                    return s;
+                    return State.Dead;
                 }
                 if (liveNeighbours >= 4)
                 {
-                    s = State.Dead;
-                    return s;
+                    return State.Dead;
                 }
                 if (liveNeighbours == 2 || liveNeighbours == 3)
                 {
-                    s = State.Alive;
-                    return s;
+                    return State.Alive;
                 }
             }
 
@@ -127,12 +122,11 @@ namespace Environment
             {
                 if (liveNeighbours == 3)
                 {
-                    s = State.Alive;
-                    return s;
+                    return State.Alive;
                 }
             }
 
-            return s;
+            return currentState;
         }
     }
 }

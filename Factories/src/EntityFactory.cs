@@ -14,22 +14,19 @@ namespace Factories
     {
         public static Entity create_entity()
         {
-            Entity tempEntity = new Entity();
-            return tempEntity;
+            return new Entity();
         }
 
         //Creates a blank entity
         public static Entity create_entity(string xmlSource)
         {
-            Entity tempEntity = new Entity();
-            return tempEntity;
+            return new Entity();
         }
 
         //Creates a blank entity
         public static Entity create_entity(XmlNode rootNode)
         {
-            Entity tempEntity = new Entity();
-            return tempEntity;
+            return new Entity();
         }
 
         //An entity factory function that creates an entity from a given template
@@ -52,11 +49,10 @@ namespace Factories
 
                     do
                     {
-                        string componentType;
                         // Lowercasing makes the type match case-insensitive, so "Physics" and
                         // "PHYSICS" both hit the physics case; no type, or no Component at all,
                         // matches none.
-                        componentType = reader.GetAttribute("type");
+                        string componentType = reader.GetAttribute("type");
                         //fixes false positive and case checking
                         componentType = (componentType ?? string.Empty).ToLower();
                         switch (componentType)
@@ -113,8 +109,7 @@ namespace Factories
 
                     do
                     {
-                        string componentType;
-                        componentType = reader.GetAttribute("type");
+                        string componentType = reader.GetAttribute("type");
                         //fixes false positive and case checking
                         componentType = (componentType ?? string.Empty).ToLower();
                         switch (componentType)
@@ -165,8 +160,7 @@ namespace Factories
 
                     do
                     {
-                        string componentType;
-                        componentType = reader.GetAttribute("type");
+                        string componentType = reader.GetAttribute("type");
                         //fixes false positive and case checking
                         componentType = (componentType ?? string.Empty).ToLower();
                         switch (componentType)

@@ -10,8 +10,7 @@ namespace Physics
         /// </summary>
         public IPhysicsEffect Create_Effect()
         {
-            Gravity temp = new Gravity(1.0, new Maths.Vectors.Vector());
-            return temp;
+            return new Gravity(1.0, new Maths.Vectors.Vector());
         }
 
         /// <summary>
@@ -22,15 +21,12 @@ namespace Physics
             switch (effectName)
             {
                 case "Gravity":
-                    Gravity gLike = new Gravity(9.80665, new Maths.Vectors.Vector(0.0,1.0, 0.0));
-                    return gLike;
+                    return new Gravity(9.80665, new Maths.Vectors.Vector(0.0,1.0, 0.0));
                 case "Buoyancy":
                     
-                    Buoyancy bLike = new Buoyancy(1000.0, 9.80665, new Maths.Vectors.Vector(0.0, 1.0, 0.0));
-                    return bLike;
+                    return new Buoyancy(1000.0, 9.80665, new Maths.Vectors.Vector(0.0, 1.0, 0.0));
                 case "Drag":
-                    Drag dLike = new Drag(1000.0);
-                    return dLike;
+                    return new Drag(1000.0);
             }
 
             return null;

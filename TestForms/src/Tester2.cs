@@ -296,8 +296,7 @@ namespace TestForms
                 PhysicsComponent _phys = (PhysicsComponent)_entities[i].Components["Physics"];
                 SteeringComponent _steering = (SteeringComponent)_entities[i].Components["Steering"];
 
-                Vector _pos;
-                _pos = new Vector(_trans.Position.X, _trans.Position.Y, 0);
+                Vector _pos = new Vector(_trans.Position.X, _trans.Position.Y, 0);
                 _pos = _pos * scale;
                 // Width is in world units and is scaled like the position, so 0.3 is drawn as 30
                 // pixels.
@@ -326,8 +325,7 @@ namespace TestForms
                 // This variant draws in raw world units with no scale, so entities at 0..1 units
                 // fit within a pixel.
                 float size = (float)(_phys.Width);
-                Vector _pos;
-                _pos = new Vector(_trans.Position.X - size / 2, _trans.Position.Y - size / 2, 0);
+                Vector _pos = new Vector(_trans.Position.X - size / 2, _trans.Position.Y - size / 2, 0);
 
                 g.DrawEllipse(Pens.Black, (float)_pos.X, (float)_pos.Y, size, size);
 

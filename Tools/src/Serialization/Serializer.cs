@@ -67,10 +67,6 @@ namespace Tools.Serialization
             XmlElement root = xmldoc.CreateElement("Test");
             for (int i = 0; i < pi.Length; i++)
             {
-                int[] indices = new int[1]
-                {
-                    1
-                };
                 // Only an indexed property takes index arguments; a plain one takes none.
                 object[] par = new object[pi[i].GetIndexParameters().Length];
                 object value = pi[i].GetValue(ObjectToSerialize, par);

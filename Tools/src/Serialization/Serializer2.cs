@@ -28,7 +28,6 @@ namespace Tools.Serialization {
 				IDictionary<string, object> list = scan(o);
 
 				xmldoc = new XmlDocument();
-				xmldoc = new XmlDocument(); 
 				xmldoc.AppendChild(xmldoc.CreateXmlDeclaration("1.0", null, null));
 				XmlElement xmlelement = xmldoc.CreateElement("Root"); 
 				xmldoc.AppendChild(xmlelement);
