@@ -62,7 +62,7 @@ namespace ResourceSystem.Managers
 			int[] vbo=new int[1];
 			Gl.glGenBuffersARB(1,vbo);
 			Gl.glBindBufferARB(Gl.GL_ARRAY_BUFFER_ARB,vbo[0]);
-			Gl.glBufferDataARB(Gl.GL_ARRAY_BUFFER_ARB,bufferSize , new IntPtr(0),Gl.GL_STATIC_DRAW);
+			Gl.glBufferDataARB(Gl.GL_ARRAY_BUFFER_ARB,bufferSize , IntPtr.Zero,Gl.GL_STATIC_DRAW);
 			Gl.glBindBufferARB(Gl.GL_ARRAY_BUFFER_ARB,0);
 
 			_vboID =vbo[0];

@@ -210,8 +210,8 @@ namespace ResourceSystem.Managers
 				// Total size is vertex plus normal floats, converted to bytes; the normals start
 				// right after the vertices.
 				IntPtr sNormal=new IntPtr((mesh.VertexData.Length + mesh.NormalData.Length)*sizeof(float));
-				Gl.glBufferDataARB(Gl.GL_ARRAY_BUFFER_ARB,sNormal , new IntPtr(0),Gl.GL_STATIC_DRAW);
-				Gl.glBufferSubDataARB(Gl.GL_ARRAY_BUFFER_ARB, new IntPtr(0),sVertex, mesh.VertexData);
+				Gl.glBufferDataARB(Gl.GL_ARRAY_BUFFER_ARB,sNormal , IntPtr.Zero,Gl.GL_STATIC_DRAW);
+				Gl.glBufferSubDataARB(Gl.GL_ARRAY_BUFFER_ARB, IntPtr.Zero,sVertex, mesh.VertexData);
 				Gl.glBufferSubDataARB(Gl.GL_ARRAY_BUFFER_ARB, sVertex,sTexture, mesh.NormalData);
 				Gl.glBindBufferARB(Gl.GL_ARRAY_BUFFER_ARB,0);
 				mesh.DataPointer =vbo[0];
