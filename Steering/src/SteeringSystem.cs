@@ -61,7 +61,7 @@ namespace Steering
 			return force * s.Agility;
 		}
 		
-		public void update(double elapsedType)
+		public void update(double elapsedTime)
 		{
 			//Step 1: Gather behaviours to update
 			for(int i=0;i<_entitiesToUpdate.Count;i++)

@@ -151,15 +151,15 @@ namespace ResourceSystem.Loaders
 			for (int i = 0; i < _vertexData.Count/3*2; i++) {
 				textureData.Add((float)_textureData[i]);
 			}
-			Mesh test=new Mesh();
-			test.VertexData=vertexData.ToArray();
-			test.NormalData=normalData.ToArray();
-			test.TextureData=textureData.ToArray();
-			test.Indices=_indicesData.ToArray();
+			Mesh mesh=new Mesh();
+			mesh.VertexData=vertexData.ToArray();
+			mesh.NormalData=normalData.ToArray();
+			mesh.TextureData=textureData.ToArray();
+			mesh.Indices=_indicesData.ToArray();
 			// Assumes 9 position floats per face, i.e. triangles with 3 numbers per vertex; 18
 			// floats give 2 faces.
-			test.FaceCount=_vertexData.Count/9;
-			return test;
+			mesh.FaceCount=_vertexData.Count/9;
+			return mesh;
 		}
 	}
 }

@@ -153,12 +153,12 @@ namespace ResourceSystem.Loaders
                 }
             }
 
-            MeshV2 test = new MeshV2();
-            test.GeometricData = vertexList.ToArray();
-            test.Indices = _indicesData.ToArray();
+            MeshV2 mesh = new MeshV2();
+            mesh.GeometricData = vertexList.ToArray();
+            mesh.Indices = _indicesData.ToArray();
             // One face per "f" line.
-            test.FaceCount = _dataTypes["Indices"].Count;
-            return test;
+            mesh.FaceCount = _dataTypes["Indices"].Count;
+            return mesh;
         }
     }
 }

@@ -206,13 +206,13 @@ namespace ResourceSystem.Managers
 				Gl.glGenBuffersARB(1,vbo);
 				Gl.glBindBufferARB(Gl.GL_ARRAY_BUFFER_ARB,vbo[0]);
 				IntPtr sVertex = new IntPtr(mesh.VertexData.Length*sizeof(float));
-				IntPtr sTexture=new IntPtr(mesh.NormalData.Length*sizeof(float));
+				IntPtr sNormal=new IntPtr(mesh.NormalData.Length*sizeof(float));
 				// Total size is vertex plus normal floats, converted to bytes; the normals start
 				// right after the vertices.
-				IntPtr sNormal=new IntPtr((mesh.VertexData.Length + mesh.NormalData.Length)*sizeof(float));
-				Gl.glBufferDataARB(Gl.GL_ARRAY_BUFFER_ARB,sNormal , IntPtr.Zero,Gl.GL_STATIC_DRAW);
+				IntPtr sTotal=new IntPtr((mesh.VertexData.Length + mesh.NormalData.Length)*sizeof(float));
+				Gl.glBufferDataARB(Gl.GL_ARRAY_BUFFER_ARB,sTotal , IntPtr.Zero,Gl.GL_STATIC_DRAW);
 				Gl.glBufferSubDataARB(Gl.GL_ARRAY_BUFFER_ARB, IntPtr.Zero,sVertex, mesh.VertexData);
-				Gl.glBufferSubDataARB(Gl.GL_ARRAY_BUFFER_ARB, sVertex,sTexture, mesh.NormalData);
+				Gl.glBufferSubDataARB(Gl.GL_ARRAY_BUFFER_ARB, sVertex,sNormal, mesh.NormalData);
 				Gl.glBindBufferARB(Gl.GL_ARRAY_BUFFER_ARB,0);
 				mesh.DataPointer =vbo[0];
 				// CPU-side arrays are dropped after upload, so this mesh cannot later be packed

@@ -29,9 +29,9 @@ namespace Tools.Serialization {
 				
 				do {
 					string typeName = reader.GetAttribute("ValueType");
-					Type tt = Type.GetType(typeName);
+					Type valueType = Type.GetType(typeName);
 					// Only a value type that resolves and is assignable to TValue is built.
-					if (tt == null || !typeof(TValue).IsAssignableFrom(tt)) {
+					if (valueType == null || !typeof(TValue).IsAssignableFrom(valueType)) {
 						throw new XmlException("Unexpected value type: " + typeName);
 					}
 					
@@ -41,7 +41,7 @@ namespace Tools.Serialization {
 					reader.ReadEndElement();
 					
 					reader.ReadStartElement("Value");
-					XmlSerializer value = new XmlSerializer(tt);
+					XmlSerializer value = new XmlSerializer(valueType);
 					TValue tvValue = (TValue)value.Deserialize(reader);
 					reader.ReadEndElement();
 				
@@ -79,7 +79,7 @@ namespace Tools.Serialization {
 			XmlSerializer key = new XmlSerializer(typeof(TKey));
 							
 			foreach (TKey k in this.Keys) {
-				Type valueType = typeof(TKey);
+				Type keyType = typeof(TKey);
 				TValue v = this[k];
 				// A null value is written under TValue, and reads back as null.
 				Type attrType = v == null ? typeof(TValue) : v.GetType();
@@ -87,7 +87,7 @@ namespace Tools.Serialization {
 				writer.WriteStartElement("Element");
 				
 				// Only the key type's short name is written; ReadXml never reads it.
-				writer.WriteAttributeString("KeyType", valueType.Name);
+				writer.WriteAttributeString("KeyType", keyType.Name);
 				writer.WriteAttributeString("ValueType", attrType.AssemblyQualifiedName);
 			
 				writer.WriteStartElement("Key");

@@ -52,7 +52,7 @@ namespace Tools.Serialization {
 			return (nameType);
 		}
 		
-		public void machin(object obj, XmlNode rootNode) {
+		public void fill_fromNode(object obj, XmlNode rootNode) {
 			Dictionary<string, PropertyInfo> list = makeNameList2(obj.GetType(), obj);
 			
 			IEnumerator enumer = rootNode.GetEnumerator();
@@ -75,7 +75,7 @@ namespace Tools.Serialization {
 							Trace.WriteLine("Kpouer " + baseType);
 							// Non-primitive properties are filled in place through their getter,
 							// so the getter must return an existing instance, not null.
-							machin(nextobject, xmlnode);
+							fill_fromNode(nextobject, xmlnode);
 						}	
 					}	
 				}				
